@@ -1,0 +1,211 @@
+using System;
+
+namespace Autodesk.AdvanceSteel.Geometry
+{
+	public class CircArc2d : Curve2d
+	{
+		public enum ArcType
+		{
+			FullCircle,
+			SimpleArc,
+			BadArc
+		}
+
+		/// <summary>
+		/// This overload always passes true as the bulge flag; use the four-argument overload to
+		/// pass false.
+		/// </summary>
+		public CircArc2d Set(Point2d ptStart, Point2d ptEnd, double dBulge)
+		{
+			unsafe
+			{
+				Module1.px((AstGeomCircArc2d*)(void*)m_pNative, (AstGeomPoint2d*)ptStart.Native, (AstGeomPoint2d*)ptEnd.Native, dBulge, true);
+			}
+			GC.KeepAlive(this);
+			return this;
+		}
+
+		public CircArc2d Set(Point2d ptStart, Point2d ptEnd, double dBulge, bool dBulgeFlag)
+		{
+			unsafe
+			{
+				Module1.px((AstGeomCircArc2d*)(void*)m_pNative, (AstGeomPoint2d*)ptStart.Native, (AstGeomPoint2d*)ptEnd.Native, dBulge, dBulgeFlag);
+			}
+			GC.KeepAlive(this);
+			return this;
+		}
+
+		public CircArc2d Set(Point2d ptStart, Point2d ptOnArc, Point2d ptEnd)
+		{
+			unsafe
+			{
+				Module1.px((AstGeomCircArc2d*)(void*)m_pNative, (AstGeomPoint2d*)ptStart.Native, (AstGeomPoint2d*)ptOnArc.Native, (AstGeomPoint2d*)ptEnd.Native);
+			}
+			GC.KeepAlive(this);
+			return this;
+		}
+
+		/// <summary>
+		/// The reference vector defaults to a fresh X axis and the arc is always counter-clockwise
+		/// (false), so it matches the six-argument overload called with kXAxis and false.
+		/// </summary>
+		public unsafe CircArc2d Set(Point2d ptCenter, double dRadius, double dAng1, double dAng2)
+		{
+			Vector2d kXAxis = Vector2d.kXAxis;
+			AstGeomVector2d* native = (AstGeomVector2d*)kXAxis.Native;
+			AstGeomPoint2d* native2 = (AstGeomPoint2d*)ptCenter.Native;
+			AstGeomCircArc2d* native3 = (AstGeomCircArc2d*)m_pNative;
+			Module1.px(native3, native2, dRadius, dAng1, dAng2, native, false);
+			GC.KeepAlive(this);
+			GC.KeepAlive(this);
+			return this;
+		}
+
+		/// <summary>
+		/// Same as the six-argument overload with bIsClockWise fixed to false.
+		/// </summary>
+		public unsafe CircArc2d Set(Point2d ptCenter, double dRadius, double dAng1, double dAng2, Vector2d vReference)
+		{
+			AstGeomVector2d* native = (AstGeomVector2d*)vReference.Native;
+			AstGeomPoint2d* native2 = (AstGeomPoint2d*)ptCenter.Native;
+			AstGeomCircArc2d* native3 = (AstGeomCircArc2d*)m_pNative;
+			Module1.px(native3, native2, dRadius, dAng1, dAng2, native, false);
+			GC.KeepAlive(this);
+			return this;
+		}
+
+		public unsafe CircArc2d Set(Point2d ptCenter, double dRadius, double dAng1, double dAng2, Vector2d vReference, bool bIsClockWise)
+		{
+			AstGeomVector2d* native = (AstGeomVector2d*)vReference.Native;
+			AstGeomPoint2d* native2 = (AstGeomPoint2d*)ptCenter.Native;
+			AstGeomCircArc2d* native3 = (AstGeomCircArc2d*)m_pNative;
+			Module1.px(native3, native2, dRadius, dAng1, dAng2, native, bIsClockWise);
+			GC.KeepAlive(this);
+			return this;
+		}
+
+		public unsafe Point2d Center
+		{
+			get
+			{
+				// The returned Point2d wraps the native point handed back by the kernel; disposing
+				// it is the caller's concern.
+				AstGeomPoint2d* native = (AstGeomPoint2d*)(void*)Module1.ql((AstGeomCircArc2d*)(void*)m_pNative);
+				Point2d result = new Point2d(native);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		public unsafe double Radius
+		{
+			get
+			{
+				double result = Module1.qk((AstGeomCircArc2d*)(void*)m_pNative);
+				GC.KeepAlive(this);
+				return result;
+			}
+			set
+			{
+				Module1.qj((AstGeomCircArc2d*)(void*)m_pNative, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		public unsafe double StartAngle
+		{
+			get
+			{
+				double result = Module1.qi((AstGeomCircArc2d*)(void*)m_pNative);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		public unsafe double EndAngle
+		{
+			get
+			{
+				double result = Module1.qh((AstGeomCircArc2d*)(void*)m_pNative);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		public unsafe double IncludedAngle
+		{
+			get
+			{
+				double result = Module1.pz((AstGeomCircArc2d*)(void*)m_pNative);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		public unsafe bool IsClockWise
+		{
+			get
+			{
+				bool result = Module1.qg((AstGeomCircArc2d*)(void*)m_pNative);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		public unsafe Vector2d StartVector
+		{
+			get
+			{
+				AstGeomVector2d* native = (AstGeomVector2d*)(void*)Module1.qc((AstGeomCircArc2d*)(void*)m_pNative);
+				Vector2d result = new Vector2d(native);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		public unsafe ArcType Type
+		{
+			get
+			{
+				AstGeomCircArc2d.arcType result = Module1.py((AstGeomCircArc2d*)(void*)m_pNative);
+				GC.KeepAlive(this);
+				// The cast relies on ArcType listing its values in the same order as the native
+				// arcType enum.
+				return (ArcType)result;
+			}
+		}
+
+		public unsafe AstGeomCircArc2d* Native
+		{
+			get
+			{
+				return (AstGeomCircArc2d*)m_pNative;
+			}
+			set
+			{
+				Module1.pw((AstGeomCircArc2d*)m_pNative, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		/// <summary>
+		/// The try/finally makes base.Dispose(true) run even on the early return, so the native arc
+		/// is released on both paths.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					return;
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			base.Dispose(false);
+		}
+	}
+}

@@ -1,0 +1,137 @@
+using System;
+
+namespace Autodesk.AdvanceSteel.Geometry
+{
+	public class CircArc3d : Curve3d
+	{
+		public enum ArcType
+		{
+			FullCircle,
+			SimpleArc,
+			BadArc
+		}
+
+		public unsafe Point3d Center
+		{
+			get
+			{
+				AstGeomPoint3d* native = (AstGeomPoint3d*)Module1.ra((AstGeomCircArc3d*)m_pNative);
+				Point3d result = new Point3d(native);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		public unsafe double Radius
+		{
+			get
+			{
+				double result = Module1.qz((AstGeomCircArc3d*)(void*)m_pNative);
+				GC.KeepAlive(this);
+				return result;
+			}
+			set
+			{
+				Module1.qy((AstGeomCircArc3d*)(void*)m_pNative, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		public unsafe Vector3d StartVector
+		{
+			get
+			{
+				AstGeomVector3d* native = (AstGeomVector3d*)Module1.qx((AstGeomCircArc3d*)(void*)m_pNative);
+				Vector3d result = new Vector3d(native);
+				GC.KeepAlive(this);
+				return result;
+			}
+			// Setting passes the vector's native pointer to the kernel, which changes the arc's
+			// start direction.
+			set
+			{
+				AstGeomVector3d* native = (AstGeomVector3d*)value.Native;
+				AstGeomCircArc3d* native2 = (AstGeomCircArc3d*)m_pNative;
+				Module1.qw(native2, native);
+				GC.KeepAlive(this);
+			}
+		}
+
+		public unsafe Vector3d Normal
+		{
+			get
+			{
+				AstGeomVector3d* native = (AstGeomVector3d*)Module1.qu((AstGeomCircArc3d*)(void*)m_pNative);
+				Vector3d result = new Vector3d(native);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		public unsafe double IncludedAngle
+		{
+			get
+			{
+				double result = Module1.qq((AstGeomCircArc3d*)(void*)m_pNative);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		public unsafe ArcType Type
+		{
+			get
+			{
+				// The cast depends on ArcType matching the order of the native arcType enum.
+				AstGeomCircArc3d.arcType result = Module1.qp((AstGeomCircArc3d*)(void*)m_pNative);
+				GC.KeepAlive(this);
+				return (ArcType)result;
+			}
+		}
+
+		/// <summary>
+		/// This defines the arc from a center, normal and radius; start vector and angles are not
+		/// passed here.
+		/// </summary>
+		public unsafe CircArc3d Set(Point3d ptCenter, Vector3d vNormal, double dRadius)
+		{
+			AstGeomCircArc3d* native = (AstGeomCircArc3d*)m_pNative;
+			Module1.qo(native, ptCenter.Native, vNormal.Native, dRadius);
+			GC.KeepAlive(this);
+			return this;
+		}
+
+		public unsafe AstGeomCircArc3d* Native
+		{
+			get
+			{
+				return (AstGeomCircArc3d*)m_pNative;
+			}
+			set
+			{
+				Module1.qn((AstGeomCircArc3d*)m_pNative, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		/// <summary>
+		/// Nothing is freed at this level; base.Dispose in the finally block releases the native
+		/// arc.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					return;
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			base.Dispose(false);
+		}
+	}
+}

@@ -1,0 +1,100 @@
+using System;
+
+namespace Autodesk.AdvanceSteel.Geometry
+{
+	public class Line2d : Curve2d
+	{
+		private unsafe void DisposeManaged()
+		{
+		}
+
+		/// <summary>
+		/// Both Set overloads call the same kernel entry, chosen by argument type: two points, or a
+		/// point and a direction.
+		/// </summary>
+		public unsafe Line2d Set(Point2d ptOnLine1, Point2d ptOnLine2)
+		{
+			AstGeomLine2d* native = (AstGeomLine2d*)m_pNative;
+			Module1.xu(native, ptOnLine1.Native, ptOnLine2.Native);
+			GC.KeepAlive(this);
+			return this;
+		}
+
+		public unsafe Line2d Set(Point2d ptOnLine, Vector2d vDir)
+		{
+			AstGeomLine2d* native = (AstGeomLine2d*)m_pNative;
+			Module1.xu(native, ptOnLine.Native, vDir.Native);
+			GC.KeepAlive(this);
+			return this;
+		}
+
+		/// <summary>
+		/// other must be non-null; its native pointer is read without a check.
+		/// </summary>
+		public unsafe bool IsColinearTo(Line2d other, Tol tol)
+		{
+			bool result = default(bool);
+			AstGeomLine2d* native = (AstGeomLine2d*)other.m_pNative;
+			AstGeomLine2d* native2 = (AstGeomLine2d*)m_pNative;
+			result = Module1.xt(native2, native, tol.Native);
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		public unsafe Point2d PointOnLine
+		{
+			get
+			{
+				AstGeomPoint2d* native = (AstGeomPoint2d*)Module1.xr((AstGeomLine2d*)m_pNative);
+				Point2d result = new Point2d(native);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		public unsafe Vector2d Direction
+		{
+			get
+			{
+				AstGeomVector2d* native = (AstGeomVector2d*)Module1.xq((AstGeomLine2d*)m_pNative);
+				Vector2d result = new Vector2d(native);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		public unsafe AstGeomLine2d* Native
+		{
+			get
+			{
+				return (AstGeomLine2d*)m_pNative;
+			}
+			set
+			{
+				Module1.xs((AstGeomLine2d*)m_pNative, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		/// <summary>
+		/// DisposeManaged here releases nothing; the finally block makes sure base.Dispose(true)
+		/// still frees the native line.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					DisposeManaged();
+					return;
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			base.Dispose(false);
+		}
+	}
+}

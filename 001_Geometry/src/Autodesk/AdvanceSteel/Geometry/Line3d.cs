@@ -1,0 +1,90 @@
+using System;
+
+namespace Autodesk.AdvanceSteel.Geometry
+{
+	public class Line3d : Curve3d
+	{
+		private unsafe void DisposeManaged()
+		{
+		}
+
+		/// <summary>
+		/// Set mutates this line in place and returns it so calls can be chained.
+		/// </summary>
+		public unsafe Line3d Set(Point3d ptOnLine1, Point3d ptOnLine2)
+		{
+			AstGeomLine3d* native = (AstGeomLine3d*)m_pNative;
+			Module1.xz(native, ptOnLine1.Native, ptOnLine2.Native);
+			GC.KeepAlive(this);
+			return this;
+		}
+
+		/// <summary>
+		/// vDir gives the direction of the line and ptOnLine a point through which it passes.
+		/// </summary>
+		public unsafe Line3d Set(Point3d ptOnLine, Vector3d vDir)
+		{
+			AstGeomLine3d* native = (AstGeomLine3d*)m_pNative;
+			Module1.xz(native, ptOnLine.Native, vDir.Native);
+			GC.KeepAlive(this);
+			return this;
+		}
+
+		public unsafe Point3d PointOnLine
+		{
+			get
+			{
+				// Each call wraps a newly returned native point; repeated reads yield separate
+				// Point3d objects.
+				AstGeomPoint3d* native = (AstGeomPoint3d*)Module1.xx((AstGeomLine3d*)m_pNative);
+				Point3d result = new Point3d(native);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		public unsafe Vector3d Direction
+		{
+			get
+			{
+				AstGeomVector3d* native = (AstGeomVector3d*)Module1.xw((AstGeomLine3d*)m_pNative);
+				Vector3d result = new Vector3d(native);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		public unsafe AstGeomLine3d* Native
+		{
+			get
+			{
+				return (AstGeomLine3d*)m_pNative;
+			}
+			set
+			{
+				Module1.xy((AstGeomLine3d*)m_pNative, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		/// <summary>
+		/// The finally block makes the base release run even though the try returns early.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					DisposeManaged();
+					return;
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			base.Dispose(false);
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Autodesk.AdvanceSteel.ConstructionTypes
+{
+    public class MaterialResolverManager
+    {
+        public MaterialResolverManager()
+        {
+        }
+    }
+}
