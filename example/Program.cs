@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Autodesk.AdvanceSteel.Geometry;
 using BIMREVIEW.AS.Plugin.Forms;
 
 internal static class Program
@@ -7,6 +8,10 @@ internal static class Program
 	[STAThread]
 	private static int Main()
 	{
+		// Geometry: the arc through three points of the circle of radius 5 about (1,2).
+		CircArc2d arc = new CircArc2d().Set(new Point2d().Set(6, 2), new Point2d().Set(1, 7), new Point2d().Set(-4, 2));
+		Console.WriteLine("Arc centre (" + arc.Center.X + ", " + arc.Center.Y + "), radius " + arc.Radius);
+
 		string[] items = { "Beams", "Plates", "Bolts", "Welds" };
 		using (ProgressDisplay progress = new ProgressDisplay())
 		{

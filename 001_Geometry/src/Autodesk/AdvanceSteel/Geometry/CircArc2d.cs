@@ -4,6 +4,15 @@ namespace Autodesk.AdvanceSteel.Geometry
 {
 	public class CircArc2d : Curve2d
 	{
+		/// <summary>
+		/// A bad arc until one of the Set overloads defines it.
+		/// </summary>
+		public unsafe CircArc2d()
+		{
+			m_pNative = (AstGeomCurve2d*)GeomMath.Alloc(AstGeomCurve2d.Size);
+			GeomMath.SetBadArc((AstGeomCircArc2d*)m_pNative);
+		}
+
 		public enum ArcType
 		{
 			FullCircle,

@@ -4,6 +4,15 @@ namespace Autodesk.AdvanceSteel.Geometry
 {
 	public class CircArc3d : Curve3d
 	{
+		/// <summary>
+		/// A bad arc until Set defines it.
+		/// </summary>
+		public unsafe CircArc3d()
+		{
+			m_pNative = (AstGeomCurve3d*)GeomMath.Alloc(AstGeomCurve3d.Size);
+			m_pNative->kind = AstGeomCurve3d.kCircArc;
+		}
+
 		public enum ArcType
 		{
 			FullCircle,

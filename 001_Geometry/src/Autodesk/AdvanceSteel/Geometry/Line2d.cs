@@ -4,6 +4,12 @@ namespace Autodesk.AdvanceSteel.Geometry
 {
 	public class Line2d : Curve2d
 	{
+		public unsafe Line2d()
+		{
+			m_pNative = (AstGeomCurve2d*)GeomMath.Alloc(AstGeomCurve2d.Size);
+			((AstGeomLine2d*)m_pNative)->direction.x = 1.0;
+		}
+
 		private unsafe void DisposeManaged()
 		{
 		}

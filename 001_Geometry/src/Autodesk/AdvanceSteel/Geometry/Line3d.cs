@@ -4,6 +4,12 @@ namespace Autodesk.AdvanceSteel.Geometry
 {
 	public class Line3d : Curve3d
 	{
+		public unsafe Line3d()
+		{
+			m_pNative = (AstGeomCurve3d*)GeomMath.Alloc(AstGeomCurve3d.Size);
+			((AstGeomLine3d*)m_pNative)->direction.x = 1.0;
+		}
+
 		private unsafe void DisposeManaged()
 		{
 		}

@@ -1,0 +1,11 @@
+namespace Autodesk.AdvanceSteel.Modeler
+{
+    public class BodyContext
+    {
+        public enum eBodyContext
+        {
+            kNormal,
+            kExactDetailing
+        }
+    }
+}

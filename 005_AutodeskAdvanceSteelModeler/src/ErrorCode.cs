@@ -1,0 +1,10 @@
+namespace Autodesk.AdvanceSteel.Modeler
+{
+    /// <summary>
+    /// The result of a modeler operation.
+    /// </summary>
+    public enum ErrorCode
+    {
+        kOk
+    }
+}
