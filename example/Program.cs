@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Autodesk.AdvanceSteel.DotNetRoots.Units;
 using Autodesk.AdvanceSteel.Geometry;
 using BIMREVIEW.AS.Plugin.Forms;
 
@@ -11,6 +12,10 @@ internal static class Program
 		// Geometry: the arc through three points of the circle of radius 5 about (1,2).
 		CircArc2d arc = new CircArc2d().Set(new Point2d().Set(6, 2), new Point2d().Set(1, 7), new Point2d().Set(-4, 2));
 		Console.WriteLine("Arc centre (" + arc.Center.X + ", " + arc.Center.Y + "), radius " + arc.Radius);
+		// Units: a length of 1689.1 mm in feet and fractional inches (to 1/16).
+		UnitsSet units = new UnitsSet();
+		units.UnitOfDistance = new Unit { UnitKey = Unit.eSystemUnits.kFoot, ReprKey = Unit.eSystemRepresentation.kFeetAndFractionalInch, PrecisionKey = 4 };
+		Console.WriteLine("1689.1 mm is " + units.UnitOfDistance.GetDisplayString(1689.1));
 
 		string[] items = { "Beams", "Plates", "Bolts", "Welds" };
 		using (ProgressDisplay progress = new ProgressDisplay())

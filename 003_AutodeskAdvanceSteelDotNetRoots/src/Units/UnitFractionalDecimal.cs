@@ -47,7 +47,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
 
       // Is value too small
       // If value is too small, don't bother with fractions.
-      if (Math.Abs(dScale) > Math.Abs(1 / (PrecisionDivisor * 3)))
+      if (Math.Abs(dScale) > Math.Abs(1.0 / (PrecisionDivisor * 3)))
       {
         // Whole part and fractional remainder are split before the remainder is rounded to the
         // nearest 1/PrecisionDivisor.

@@ -50,7 +50,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
 
       // Is value too small
       // If value is too small, don't bother with fractions.
-      if (Math.Abs(dRemain) > Math.Abs(1 / (PrecisionDivisor*3)) || !bSupressZeroInch)
+      if (Math.Abs(dRemain) > Math.Abs(1.0 / (PrecisionDivisor*3)) || !bSupressZeroInch)
       {
         double dRemain1;
         // Round the fractional inch to the nearest 1/PrecisionDivisor using the same scaled
@@ -203,9 +203,8 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
         strVal = strVal.Substring(0, strVal.Length - 2);
 
       int nLen = strVal.Length;
-      // A bare number is treated as inches by appending an inch mark; empty text here would index
-      // out of range.
-      if ('"' != strVal[nLen - 1] && '\'' != strVal[nLen - 1])
+      // A bare number is treated as inches by appending an inch mark.
+      if (!strVal.EndsWith("\"") && !strVal.EndsWith("'"))
         strVal += '\"';
 
       nLen = strVal.Length;

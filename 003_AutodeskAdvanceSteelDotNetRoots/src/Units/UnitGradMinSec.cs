@@ -151,7 +151,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
       GetDegMinSec(str, out nDeg, out nMin, out nSec);
 
       // Only whole degrees, minutes and seconds are read, so fractions of each are dropped; a
-      // negative sign applies to degrees only.
+      // negative sign applies to all of them.
       double dReturn = (double)nDeg + (double)nMin / 60.0 + (double)nSec / 3600.0;
 
       return dReturn;
@@ -174,14 +174,13 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
 
       if (nDegPos > -1)
       {
-        // A missing mark gives -1, so any later mark being absent rejects a degree mark; the order
-        // must be degrees, minutes, seconds.
-        if (nDegPos > nMinPos || nDegPos > nSecPos)
+        // The marks that are there must be in the order degrees, minutes, seconds.
+        if ((nMinPos > -1 && nDegPos > nMinPos) || (nSecPos > -1 && nDegPos > nSecPos))
           return false;
       }
       if (nMinPos > -1)
       {
-        if (nMinPos > nSecPos)
+        if (nSecPos > -1 && nMinPos > nSecPos)
           return false;
       }
 
@@ -227,7 +226,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
         }
         else if (nSecPos > -1)
         {
-          string strSec = strVal.Substring(nDegPos, nSecPos - nDegPos - 1);
+          string strSec = strVal.Substring(nDegPos + 1, nSecPos - nDegPos - 1);
           try
           {
             double.Parse(strSec);
@@ -340,9 +339,9 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
             nMin = (int)double.Parse(strMin);
           }
           catch (Exception) { }
-          // Without a seconds mark the seconds text runs to one before the end.
+          // Without a seconds mark the seconds text runs to the end.
           if (nSecPos < 0)
-            nSecPos = str.Length - 1;
+            nSecPos = str.Length;
           if (nSecPos > nMinPos)
           {
             strSec = str.Substring(nMinPos + 1, nSecPos - nMinPos - 1);
@@ -393,7 +392,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
           }
           catch (Exception) { }
           if (nSecPos < 0)
-            nSecPos = str.Length - 1;
+            nSecPos = str.Length;
           // there is a min. check secs
           if (nMinPos > nDegPos)
           {
@@ -417,9 +416,13 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
           }
         }
       }
-      // Negation is applied to degrees alone after all parts are parsed.
+      // Negation is applied to every part after all parts are parsed, so -12°30' is -12.5.
       if (bNeg)
+      {
         nDeg = nDeg * -1;
+        nMin = nMin * -1;
+        nSec = nSec * -1;
+      }
     }
   }
 }

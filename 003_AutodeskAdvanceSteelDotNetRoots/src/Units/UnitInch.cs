@@ -49,7 +49,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
           sVal = $"{lFeet}'";
         // No need to show fractional value because it is too close to zero.
         else if (Math.Abs(12 - dInches) < dApprox)
-          sVal = $"{lFeet + 1}'";
+          sVal = $"{lFeet + (lFeet < 0 ? -1 : 1)}'";
         else
         {
           sVal = $"{lFeet}'";
@@ -172,25 +172,20 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
         if (strFeet != "" && !double.TryParse(strFeet, out double dVal))
           return false;
 
-        string strInch;
-        // Both branches take the same text; a feet mark as the last character makes this index out
-        // of range.
-        if (strVal[nFeetTick + 1] == ' ')
-          strInch = strVal.Substring(nFeetTick + 1, strVal.Length - nFeetTick - 1);
-        else
-          strInch = strVal.Substring(nFeetTick + 1, strVal.Length - nFeetTick - 1);
+        // Whole feet, as in 5', need no inches.
+        string strInch = strVal.Substring(nFeetTick + 1, strVal.Length - nFeetTick - 1);
 
-        if (strInch[strInch.Length - 1] == '"')
+        if (strInch.EndsWith("\""))
           strInch = strInch.Substring(0, strInch.Length - 1);
 
-        if (!double.TryParse(strInch, out double dValInch))
+        if (strInch.Trim() != "" && !double.TryParse(strInch, out double dValInch))
           return false;
       }
       else
       {
         string strInch = "";
         // Without a trailing inch mark the inch text stays empty and validation fails.
-        if (strVal[strVal.Length - 1] == '"')
+        if (strVal.EndsWith("\""))
           strInch = strVal.Substring(0, strVal.Length - 1);
 
         if (!double.TryParse(strInch, out double dValInch))

@@ -196,7 +196,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
 
           int nQuotePos = strVal.IndexOf('"');
           if (nQuotePos < 0)
-            nQuotePos = strVal.Length - 1;
+            nQuotePos = strVal.Length;
 
           if (nFeetPos < nQuotePos)
           {

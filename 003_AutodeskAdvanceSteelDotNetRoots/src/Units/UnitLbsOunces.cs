@@ -132,8 +132,8 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
         }
         if (retVal && (nIndexOfOunce > -1))
         {
-          // The ounce text starts after "lb" plus one more character and stops before "oz".
-          string szOz = strVal.Substring(nIndexOfLbs + 2, nIndexOfOunce - nIndexOfLbs - 3);
+          // The ounce text starts after "lb" and stops before "oz".
+          string szOz = strVal.Substring(nIndexOfLbs + 2, nIndexOfOunce - nIndexOfLbs - 2);
           try
           {
             double oz = double.Parse(szOz);
@@ -161,10 +161,17 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
 
     public override double GetDoubleValue(string str)
     {
+      if (Factor > 90000)
+      {
+        double.TryParse(str.Replace("tons", ""), out double tons);
+        return tons * Factor;
+      }
+
       double Lbs = 0, Ounces = 0;
       GetLbsOunces(str, ref Lbs, ref Ounces);
-      // Everything is converted to ounces before scaling. For example, 1 lb 4 oz becomes 20 oz.
-      double total = (Lbs * 16 + Ounces) * dFactorOunce2gram;
+      // Everything is converted to ounces before scaling. For example, 1 lb 4 oz becomes 20 oz,
+      // and -1 lb 4 oz becomes -20 oz.
+      double total = (Lbs * 16 + (Lbs < 0 ? -Ounces : Ounces)) * dFactorOunce2gram;
       return total;
     }
 
