@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess;
 using Autodesk.AdvanceSteel.DotNetRoots.Units;
 using Autodesk.AdvanceSteel.Geometry;
 using BIMREVIEW.AS.Plugin.Forms;
@@ -16,6 +17,9 @@ internal static class Program
 		UnitsSet units = new UnitsSet();
 		units.UnitOfDistance = new Unit { UnitKey = Unit.eSystemUnits.kFoot, ReprKey = Unit.eSystemRepresentation.kFeetAndFractionalInch, PrecisionKey = 4 };
 		Console.WriteLine("1689.1 mm is " + units.UnitOfDistance.GetDisplayString(1689.1));
+		// Reference database: a steel's strengths, from the shipped database.
+		AstorBase.Instance.readMaterialEfforts("S355", out string steel, out double fy, out double fu, out double e);
+		Console.WriteLine(steel + ": Fy " + fy + ", Fu " + fu + ", E " + e + " N/mm2");
 
 		string[] items = { "Beams", "Plates", "Bolts", "Welds" };
 		using (ProgressDisplay progress = new ProgressDisplay())

@@ -5,7 +5,6 @@ using System.Data;
 using Autodesk.AdvanceSteel.DotNetRoots.Units;
 using System.Windows.Forms;
 using ASRepository;
-using Autodesk.AdvanceSteel.DotNetRoots.Settings;
 
 namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
 {
@@ -547,12 +546,13 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
                 }
                 if (rowMinOrig["Rule5"].ToString() != "")
                 {
-                    // For Rule5, max, base and delta are converted without their own emptiness
-                    // checks once the minimum is filled.
                     rowMin["Rule5"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(rowMinOrig["Rule5"].ToString());
-                    rowMax["Rule5"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(rowMaxOrig["Rule5"].ToString());
-                    rowBase["Rule5"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(rowBaseOrig["Rule5"].ToString());
-                    rowDelta["Rule5"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(rowDeltaOrig["Rule5"].ToString());
+                    if (rowMaxOrig["Rule5"].ToString() != "")
+                        rowMax["Rule5"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(rowMaxOrig["Rule5"].ToString());
+                    if (rowBaseOrig["Rule5"].ToString() != "")
+                        rowBase["Rule5"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(rowBaseOrig["Rule5"].ToString());
+                    if (rowDeltaOrig["Rule5"].ToString() != "")
+                        rowDelta["Rule5"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(rowDeltaOrig["Rule5"].ToString());
                 }
                 if (rowMinOrig["Rule6"].ToString() != "")
                 {

@@ -760,10 +760,10 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
             dNutThickness = 0.0;
             dBoltHeadThickness = 0.0;
 
-            // The cache key joins standard, material and the diameter's ToString. For example, a
-            // standard S, a material M and a diameter of 20 give "S###M###20". Diameters that
-            // print differently are cached as separate entries.
-            string sKey = sStandard + "###" + sMaterial + "###" + dDiameter.ToString();
+            // The cache key joins standard, material, assembly and the diameter's ToString. For
+            // example, a standard S, a material M, an assembly A and a diameter of 20 give
+            // "S###M###A###20". Diameters that print differently are cached as separate entries.
+            string sKey = sStandard + "###" + sMaterial + "###" + sAssembly + "###" + dDiameter.ToString();
             string sRes;
 
             if (BoltThicknesses.TryGetValue(sKey, out sRes) == false)
@@ -945,8 +945,8 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
         {
             if (Authors == null)
             {
-                // Read once and then cached. Later inserts and deletes through the methods below
-                // do not refresh this table, so it keeps returning the first snapshot.
+                // Read once and then cached; the insert and the delete below drop the cache, so
+                // the next call reads the table again.
                 Authors = this.ReadTable("Authors", "SELECT* FROM [Authors]");
             }
 
@@ -979,6 +979,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
                     cmd.Parameters.Add(parameter1);
 
                     cmd.ExecuteNonQuery();
+                    Authors = null;
                 }
             }
             catch (Exception)
@@ -1001,6 +1002,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
                 parameter.Value = ownerKey;
                 cmd.Parameters.Add(parameter);
                 cmd.ExecuteNonQuery();
+                Authors = null;
                 con.Close();
             }
         }

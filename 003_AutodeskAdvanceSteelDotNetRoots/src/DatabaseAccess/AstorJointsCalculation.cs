@@ -205,8 +205,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
     }
 
     /// <summary>
-    /// Loaded lazily on first access. After ResetCache the dictionary is empty rather than null, so
-    /// it is not reloaded and every key then misses.
+    /// Loaded lazily on first access, and again after ResetCache.
     /// </summary>
     public Dictionary<string, string> ResourcesDictionary
     {
@@ -1029,8 +1028,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
     public double getPartialSafetyFactors(string sName)
     {
       double dRetValue = 1.25;
-      // ResetCache only clears the dictionary and does not null it, so after a reset this check
-      // fails and nothing reloads. Every later lookup then returns 1.25.
+      // ResetCache drops the dictionary, so after a reset it is read again.
       if (partialSafetyFactors == null)
       {
         partialSafetyFactors = new Dictionary<string, double>();
@@ -1333,15 +1331,14 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
     }
 
     /// <summary>
-    /// Clears the cached dictionaries instead of dropping them, so the lazy loaders, which only
-    /// check for null, do not reload them.
+    /// Drops the cached dictionaries, so the lazy loaders, which check for null, read them again.
     /// </summary>
     public override void ResetCache()
     {
       base.ResetCache();
-      resources?.Clear();
-      resourcesEC3?.Clear();
-      partialSafetyFactors?.Clear();
+      resources = null;
+      resourcesEC3 = null;
+      partialSafetyFactors = null;
     }
 
     /// <summary>
@@ -1375,7 +1372,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
 
         DbParameter parameter = commandNSAModuleDescription.CreateParameter();
         parameter.ParameterName = "@NSAModuleName";
-        parameter.Value = NSAModuleName;
+        parameter.Value = NSAModuleName?.ToUpperInvariant();
         commandNSAModuleDescription.Parameters.Add(parameter);
 
         try
