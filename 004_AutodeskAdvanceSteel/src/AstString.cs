@@ -2,10 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Autodesk.AdvanceSteel.CADLink.Database;
-using Autodesk.AdvanceSteel.CADLink.Geometry;
-using Autodesk.AdvanceSteel.CADLink.xdata;
 using Autodesk.AdvanceSteel.ConstructionTypes;
-using Autodesk.AdvanceSteel.DotNetRoots.Base;
 using Autodesk.AdvanceSteel.DotNetRoots.Units;
 
 /// <summary>

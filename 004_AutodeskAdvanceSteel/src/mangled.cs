@@ -1,4 +1,3 @@
-using ASMarshallHelper;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 

@@ -17,6 +17,14 @@ namespace Autodesk.AdvanceSteel.CADAccess
         /// </summary>
         unsafe ASObjectsAPI.ClassTypeFilter* m_pNative;
 
+        /// <summary>
+        /// A new native filter, which accepts every class until told otherwise.
+        /// </summary>
+        public unsafe ClassTypeFilter()
+        {
+            m_pNative = ASObjectsNative.AsObjClassTypeFilter_Create();
+        }
+
         public unsafe ClassTypeFilter(ASObjectsAPI.ClassTypeFilter* pNative)
         {
             m_pNative = (ASObjectsAPI.ClassTypeFilter*)pNative;

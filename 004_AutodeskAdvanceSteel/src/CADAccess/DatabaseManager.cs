@@ -17,6 +17,14 @@ namespace Autodesk.AdvanceSteel.CADAccess
         /// Takes ownership of the pointer, so the native iterator is destroyed when this wrapper is
         /// disposed.
         /// </summary>
+        /// <summary>
+        /// A new native iterator over the model objects of the current database.
+        /// </summary>
+        public unsafe DatabaseIterator()
+        {
+            m_pNative = ASObjectsNative.AsObjDatabaseIterator_Create(null);
+        }
+
         public unsafe DatabaseIterator(ASObjectsAPI.DatabaseIterator* pNative)
         {
             m_pNative = (ASObjectsAPI.DatabaseIterator*)pNative;          

@@ -15,6 +15,33 @@ namespace Autodesk.AdvanceSteel.CADAccess
         public delegate void TransactionStateEvent(OpenDatabase db);
 
         /// <summary>
+        /// The host reports each state of its transactions to this reactor, which raises the
+        /// events below; the field keeps the delegate alive for the host.
+        /// </summary>
+        private static readonly ASObjectsAPI.TransactionReactor s_reactor;
+
+        unsafe static TransactionManager()
+        {
+            s_reactor = OnTransactionState;
+            Autodesk.AdvanceSteel.Runtime.ASObjectsNative.AsObjTransaction_SetReactor(s_reactor);
+        }
+
+        private static unsafe void OnTransactionState(ASObjectsAPI.TransactionState state, ASObjectsAPI.OpenDatabase* database)
+        {
+            OpenDatabase db = new OpenDatabase();
+            db.Native = database;
+            switch (state)
+            {
+                case ASObjectsAPI.TransactionState.AboutToStart: TransactionAboutToStart(db); break;
+                case ASObjectsAPI.TransactionState.Started: TransactionStarted(db); break;
+                case ASObjectsAPI.TransactionState.AboutToEnd: TransactionAboutToEnd(db); break;
+                case ASObjectsAPI.TransactionState.Ended: TransactionEnded(db); break;
+                case ASObjectsAPI.TransactionState.AboutToCancel: TransactionAboutToCancel(db); break;
+                case ASObjectsAPI.TransactionState.Canceled: TransactionCanceled(db); break;
+            }
+        }
+
+        /// <summary>
         /// This function searches for an already open database for the given document
         /// and returns it's corresponding Transaction.
         /// Typically before some open actions.

@@ -2,11 +2,8 @@ using System;
 using System.Runtime.InteropServices;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.CADLink.Database;
-using Autodesk.AdvanceSteel.CADLink.Geometry;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.AdvanceSteel.Geometry;
-using Autodesk.AdvanceSteel.Symbology;
-using Autodesk.AdvanceSteel.Connections;
 
 namespace Autodesk.AdvanceSteel.ConstructionTypes
 {

@@ -4,8 +4,6 @@ using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.Modeler;
 using Autodesk.AdvanceSteel.ConstructionTypes;
-using Autodesk.AdvanceSteel.Arrangement;
-using Autodesk.AdvanceSteel.Contours;
 using Autodesk.AdvanceSteel.Modelling;
 namespace Autodesk.AdvanceSteel.ConstructionTypes
 {

@@ -1,5 +1,3 @@
-using ASMarshallHelper;
-using ASPointerMapper;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.ConstructionTypes;
 

@@ -4,9 +4,7 @@ using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.Modeler;
 using Autodesk.AdvanceSteel.ConstructionTypes;
-using Autodesk.AdvanceSteel.Arrangement;
 using Autodesk.AdvanceSteel.Connection;
-using Autodesk.AdvanceSteel.Contours;
 namespace Autodesk.AdvanceSteel.Modelling
 {
     /// <summary>

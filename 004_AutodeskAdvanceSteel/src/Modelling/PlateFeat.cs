@@ -1,7 +1,6 @@
 using System;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.ConstructionTypes;
-using Autodesk.AdvanceSteel.Modelling.PlateModelling;
 
 namespace Autodesk.AdvanceSteel.Modelling
 {

@@ -1,5 +1,4 @@
 using System;
-using Autodesk.AdvanceSteel.CADLink.Runtime;
 
 namespace Autodesk.AdvanceSteel.Utils
 {

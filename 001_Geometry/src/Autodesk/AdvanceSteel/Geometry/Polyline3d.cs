@@ -22,5 +22,19 @@ namespace Autodesk.AdvanceSteel.Geometry
 		}
 
 		public unsafe AstGeomPolyline3d* Native => m_pNative;
+
+		/// <summary>
+		/// Copies of the vertices, in order.
+		/// </summary>
+		public unsafe Point3d[] Vertices
+		{
+			get
+			{
+				Point3d[] vertices = new Point3d[m_pNative->count];
+				for (int i = 0; i < vertices.Length; i++)
+					vertices[i] = new Point3d(m_pNative->vertices[i].x, m_pNative->vertices[i].y, m_pNative->vertices[i].z);
+				return vertices;
+			}
+		}
 	}
 }
