@@ -54,11 +54,13 @@ internal static class Program
 		foreach (var group in visitor.Visited.GroupBy(name => name.Substring("visit_".Length)))
 			Console.WriteLine("  " + group.Key + ": " + group.Count());
 
-		// A plate from a 2000 by 1000 rectangle.
+		// A plate from a 2000 by 1000 rectangle; the host tells the plug-ins that it was appended.
+		EventsHandler.ObjectAppended += (id, doc) => Console.WriteLine("Appended: " + DatabaseManager.Open(id).Type());
 		using (Transaction transaction = TransactionManager.StartTransaction(document))
 		{
 			Polyline3d rectangle = new Polyline3d(new[] { new Point3d(0, 0, 0), new Point3d(2000, 0, 0), new Point3d(2000, 1000, 0), new Point3d(0, 1000, 0) });
 			Plate plate = Plate.Create(rectangle);
+			EventsHandler.RaiseObjectAppended(plate.GetObjectId(), document);
 			Console.WriteLine("New plate's area: " + plate.GetArea() + " mm2");
 		}
 		return 0;

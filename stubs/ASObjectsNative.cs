@@ -443,20 +443,21 @@ namespace Autodesk.AdvanceSteel.Runtime
 		// ---- blocks ----
 
 		/// <summary>
-		/// Clears a native block the object model hands over.
+		/// Initializes or releases a native block the object model hands over: the stand-in's
+		/// blocks and strings hold nothing, so either leaves the block cleared.
 		/// </summary>
-		public static void AsObjBlock_Initialize(void* block, int size)
+		public static void AsObjBlock_Clear(void* block, int size)
 		{
 			for (int i = 0; i < size; i++)
 				((byte*)block)[i] = 0;
 		}
 
 		/// <summary>
-		/// Releases a native string: the stand-in's strings hold no buffer, so the block is cleared.
+		/// Marks an undo point in the current document.
 		/// </summary>
-		public static void AsObjString_Destroy(void* str)
+		public static void AsObjDocument_MarkUndo()
 		{
-			AsObjBlock_Initialize(str, 64);
+			Host.Current.UndoMarks++;
 		}
 
 		/// <summary>

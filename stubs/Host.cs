@@ -76,6 +76,11 @@ namespace HostStandIn
 		public int LockCount { get; internal set; }
 
 		/// <summary>
+		/// The undo points marked in the document.
+		/// </summary>
+		public int UndoMarks { get; internal set; }
+
+		/// <summary>
 		/// Ids linked into the building structure.
 		/// </summary>
 		public List<ObjectId> LinkedObjects { get; } = new List<ObjectId>();
@@ -196,6 +201,20 @@ namespace HostStandIn
 		public static ASObjectsAPI.GridElement* NewGridElement()
 		{
 			return (ASObjectsAPI.GridElement*)Register(new object());
+		}
+
+		/// <summary>
+		/// A document derived from the model (a drawing, a bill of materials, an NC file) with its
+		/// approval status (a ConstructionElement.eApprovalStatus value).
+		/// </summary>
+		public static AstDerivedDocument* NewDerivedDocument(int approvalStatus)
+		{
+			return (AstDerivedDocument*)Register(new DerivedDocument { ApprovalStatus = approvalStatus });
+		}
+
+		internal sealed class DerivedDocument
+		{
+			public int ApprovalStatus;
 		}
 
 		/// <summary>

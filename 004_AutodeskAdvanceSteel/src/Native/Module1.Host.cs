@@ -47,12 +47,12 @@ internal static unsafe partial class Module1
 
 	internal static void dme(AstString* str)
 	{
-		ASObjectsNative.AsObjString_Destroy(str);
+		ASObjectsNative.AsObjBlock_Clear(str, sizeof(AstString));
 	}
 
 	internal static void ctq(NativeBlock32* block)
 	{
-		ASObjectsNative.AsObjBlock_Initialize(block, sizeof(NativeBlock32));
+		ASObjectsNative.AsObjBlock_Clear(block, sizeof(NativeBlock32));
 	}
 
 	internal static void dnf(AstGeomPoint3d* point)
