@@ -142,7 +142,7 @@ namespace HostStandIn
 		/// <summary>
 		/// Opens a new empty document and makes it current.
 		/// </summary>
-		public static HostDocument NewDocument(string name)
+		private static HostDocument NewDocument(string name)
 		{
 			HostDocument document = new HostDocument(name);
 			Register(document);
@@ -185,14 +185,6 @@ namespace HostStandIn
 		public static void MakeCurrent(HostDocument document)
 		{
 			Current = document;
-		}
-
-		/// <summary>
-		/// The object of any open document with this id; null when there is none.
-		/// </summary>
-		public static HostObject Find(ObjectId id)
-		{
-			return Documents.Select(d => d.Find(id)).FirstOrDefault(o => o != null);
 		}
 
 		/// <summary>
