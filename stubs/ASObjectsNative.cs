@@ -233,10 +233,7 @@ namespace Autodesk.AdvanceSteel.Runtime
 
 		public static void AsObjBentBeamBase_GetArcCenter(BentBeamBase* beam, out double x, out double y, out double z)
 		{
-			double[] center = Host.ObjectAt(beam).Points("center")[0];
-			x = center[0];
-			y = center[1];
-			z = center[2];
+			Host.ObjectAt(beam).Point("center", out x, out y, out z);
 		}
 
 		public static void AsObjBentBeamBase_GetArcNormal(BentBeamBase* beam, out double x, out double y, out double z)
@@ -290,10 +287,7 @@ namespace Autodesk.AdvanceSteel.Runtime
 
 		public static void AsObjConnectionHoleFeature_GetPatternCenter(ConnectionHoleFeature* feature, bool bFromShadow, out double x, out double y, out double z)
 		{
-			double[] center = Host.ObjectAt(feature).Points("center")[0];
-			x = center[0];
-			y = center[1];
-			z = center[2];
+			Host.ObjectAt(feature).Point("center", out x, out y, out z);
 		}
 
 		/// <summary>
@@ -303,7 +297,7 @@ namespace Autodesk.AdvanceSteel.Runtime
 		{
 			HostObject item = Host.ObjectAt(element);
 			item.Properties["adjustedToWorkingPlanes"] = "True";
-			return Host.Documents.First(d => d.Objects.Contains(item)).Objects.Count(o => o.Type == ObjectType.kWorkingPlane);
+			return Host.DocumentOf(item).Objects.Count(o => o.Type == ObjectType.kWorkingPlane);
 		}
 
 		/// <summary>

@@ -51,6 +51,14 @@ namespace HostStandIn
 			return text.Split(';').Select(p => p.Split(',').Select(c => double.Parse(c, CultureInfo.InvariantCulture)).ToArray()).ToArray();
 		}
 
+		public void Point(string name, out double x, out double y, out double z)
+		{
+			double[] point = Points(name)[0];
+			x = point[0];
+			y = point[1];
+			z = point[2];
+		}
+
 		internal HostObject Copy()
 		{
 			HostObject copy = (HostObject)MemberwiseClone();
@@ -91,6 +99,11 @@ namespace HostStandIn
 		internal List<List<HostObject>> Transactions { get; } = new List<List<HostObject>>();
 
 		public int OpenTransactions => Transactions.Count;
+
+		/// <summary>
+		/// The handle that stands for the document and its database.
+		/// </summary>
+		internal long Handle { get; set; }
 
 		public HostObject Add(ObjectType type)
 		{
@@ -145,7 +158,7 @@ namespace HostStandIn
 		private static HostDocument NewDocument(string name)
 		{
 			HostDocument document = new HostDocument(name);
-			Register(document);
+			document.Handle = (long)Register(document);
 			Documents.Add(document);
 			Current = document;
 			return document;
@@ -280,7 +293,7 @@ namespace HostStandIn
 
 		internal static void* DocumentPointer(HostDocument document)
 		{
-			return document == null ? null : (void*)s_handles.First(h => h.Value == document).Key;
+			return document == null ? null : (void*)document.Handle;
 		}
 
 		internal static string Format(params double[] values)
@@ -301,6 +314,11 @@ namespace HostStandIn
 			return Pointer(item);
 		}
 
+		internal static HostDocument DocumentOf(HostObject item)
+		{
+			return Documents.First(d => d.Objects.Contains(item));
+		}
+
 		/// <summary>
 		/// The object of the same document whose name property is the value of this object's
 		/// property; null when there is none.
@@ -309,8 +327,7 @@ namespace HostStandIn
 		{
 			if (!item.Properties.TryGetValue(property, out string name))
 				return null;
-			HostDocument document = Documents.First(d => d.Objects.Contains(item));
-			return document.Objects.FirstOrDefault(o => o.Properties.TryGetValue("name", out string other) && other == name);
+			return DocumentOf(item).Objects.FirstOrDefault(o => o.Properties.TryGetValue("name", out string other) && other == name);
 		}
 	}
 }
