@@ -1,5 +1,5 @@
-using System;
-using System.Data.Common;
+using System.Collections.Generic;
+using System.Data;
 using ASRepository;
 
 namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
@@ -26,37 +26,19 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
 
         public string readUPS_PRP(int promptID)
         {
-            return readPrompt("SELECT [RunName] FROM [UPS_PRP] WHERE [Key] = @promptID", promptID);
+            return readPrompt("UPS_PRP", promptID);
         }
 
         public string readGUI_PRP(int promptID)
         {
-            return readPrompt("SELECT [RunName] FROM [GUI_PRP] WHERE [Key] = @promptID", promptID);
+            return readPrompt("GUI_PRP", promptID);
         }
 
-        private string readPrompt(string sqlQuery, int promptID)
+        private string readPrompt(string tableName, int promptID)
         {
-            string text = "";
-            IDatabase db = DatabaseFactory.CreateDatabase();
-            using (DbConnection con = db.CreateConnection(GetDatabase()))
-            {
-                DbCommand cmd = db.CreateCommand(sqlQuery, con);
-                DbParameter parameter = cmd.CreateParameter();
-                parameter.ParameterName = "@promptID";
-                parameter.Value = promptID;
-                cmd.Parameters.Add(parameter);
-                try
-                {
-                    con.Open();
-                    object value = cmd.ExecuteScalar();
-                    if (value != null && value != DBNull.Value)
-                        text = value.ToString();
-                }
-                catch (Exception)
-                {
-                }
-            }
-            return text;
+            Dictionary<string, object> fields = new Dictionary<string, object> { { "Key", promptID } };
+            DataTable table = ReadTable(tableName, "SELECT [RunName] FROM [" + tableName + "]", fields);
+            return table.Rows.Count > 0 ? table.Rows[0][0].ToString() : "";
         }
     }
 }
