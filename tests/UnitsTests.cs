@@ -105,6 +105,7 @@ public class UnitsTests
 		Assert.Equal("50 gon", gon.GetDisplayString(405, true, false, false, false, ' ', true));
 		Assert.Equal(90.0, gon.GetDoubleValue("100"), 9);
 		Assert.True(gon.IsValid("100.00 gon"));
+		Assert.Equal(180.0, gon.GetDoubleValue("200 gon"), 9);
 		Assert.False(gon.IsValid("100g"));
 
 		Unit radian = Angle(Unit.eSystemRepresentation.kRadian, 2);
@@ -112,6 +113,7 @@ public class UnitsTests
 		Assert.Equal("1.57 rad", radian.GetDisplayString(90, true, false, false, false, ' ', true));
 		Assert.Equal(180.0, radian.GetDoubleValue("3.14159265358979"), 9);
 		Assert.True(radian.IsValid("1.57 rad"));
+		Assert.Equal(90.0, radian.GetDoubleValue("1.5707963267949 rad"), 9);
 		Assert.False(radian.IsValid("pi"));
 	}
 
@@ -124,6 +126,7 @@ public class UnitsTests
 		Assert.True(minutes.IsValid("12°30'"));
 		Assert.Equal("-12°30'", minutes.GetDisplayString(-12.5));
 		Assert.Equal(-12.5, minutes.GetDoubleValue("-12°30'"), 9);
+		Assert.Equal("-0°30'", minutes.GetDisplayString(-0.5));
 
 		Unit degrees = Angle(Unit.eSystemRepresentation.kDegMinSec, 0);
 		Assert.Equal("45°", degrees.GetDisplayString(45.2, false, false, false, false, ' '));
@@ -135,7 +138,12 @@ public class UnitsTests
 		Assert.Equal(12.5125, seconds.GetDoubleValue("12°30'45\""), 9);
 		Assert.True(seconds.IsValid("12°30'45\""));
 		Assert.True(seconds.IsValid("12°45\""));
-		Assert.Equal("12°30'45.0\"", Angle(Unit.eSystemRepresentation.kDegMinSec, 3).GetDisplayString(12.5125));
+		Assert.Equal(5 + 20 / 3600.0, seconds.GetDoubleValue("5°20\""), 9);
+		// Marks out of order: the seconds are not read.
+		Assert.Equal(12.0, seconds.GetDoubleValue("12°30\"15'"), 9);
+		Unit tenths = Angle(Unit.eSystemRepresentation.kDegMinSec, 3);
+		Assert.Equal("12°30'45.0\"", tenths.GetDisplayString(12.5125));
+		Assert.Equal(12.5 + 45.5 / 3600, tenths.GetDoubleValue(tenths.GetDisplayString(12.51264)), 9);
 		Assert.False(seconds.IsValid("30'12°"));
 		Assert.False(seconds.IsValid("12.5°30'"));
 	}
@@ -169,6 +177,7 @@ public class UnitsTests
 		Assert.Equal(165 * Unit.dFactorOunce2gram, pounds.GetDoubleValue("10lb5oz"), 9);
 		Assert.Equal("-1 lb 4.00 oz", pounds.GetDisplayString(-20 * Unit.dFactorOunce2gram));
 		Assert.Equal(-20 * Unit.dFactorOunce2gram, pounds.GetDoubleValue("-1 lb 4 oz"), 9);
+		Assert.Equal("-2 lb", pounds.GetDisplayString(-31.999 * Unit.dFactorOunce2gram));
 	}
 
 	[Fact]

@@ -54,10 +54,10 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
       double dVal = 0;
       try
       {
-        dVal = double.Parse(str);
+        dVal = double.Parse(RemoveSymbol(str));
       }
       catch (Exception) { dVal = 0; }
-      // Gon back to degrees; unparsable text yields 0.
+      // Gon back to degrees, with or without the symbol; unparsable text yields 0.
       return dVal * 360.0 / Factor;
     }
   }

@@ -28,10 +28,6 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
       // larger values add decimals to seconds.
       long iMinSecPrecision = PrecisionDivisor;
 
-      // The sign sits on the degrees only; minutes and seconds stay unsigned.
-      if (bNeg)
-        deg *= -1.0;
-
       // No precision specified with number of digits after the decimal place.
       if (iMinSecPrecision == 0)
       {
@@ -133,6 +129,11 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
         sVal = $"{sVal}°{strMin}'{strFraction}\"";
       }
 
+      // With minutes the sign goes before the whole text, so that -0.5 shows as -0°30'; a text
+      // that shows only zeros has none.
+      if (bNeg && PrecisionDivisor != 0 && sVal.IndexOfAny("123456789".ToCharArray()) > -1)
+        sVal = "-" + sVal;
+
       if (bTrimRight)
         TrimStringRight(ref sVal);
 
@@ -147,12 +148,12 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
 
       int nDeg = 0;
       int nMin = 0;
-      int nSec = 0;
+      double nSec = 0;
       GetDegMinSec(str, out nDeg, out nMin, out nSec);
 
-      // Only whole degrees, minutes and seconds are read, so fractions of each are dropped; a
-      // negative sign applies to all of them.
-      double dReturn = (double)nDeg + (double)nMin / 60.0 + (double)nSec / 3600.0;
+      // Whole degrees and minutes are read, and seconds with their fraction; a negative sign
+      // applies to all of them.
+      double dReturn = (double)nDeg + (double)nMin / 60.0 + nSec / 3600.0;
 
       return dReturn;
     }
@@ -277,7 +278,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
       return true;
     }
 
-    private void GetDegMinSec(string str, out int nDeg, out int nMin, out int nSec)
+    private void GetDegMinSec(string str, out int nDeg, out int nMin, out double nSec)
     {
       bool bNeg = false;
       nDeg = 0;
@@ -324,7 +325,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
             // it is easier to assume it is seconds.
             try
             {
-              nSec = (int)double.Parse(str);
+              nSec = double.Parse(str);
             }
             catch (Exception) { }
           }
@@ -348,7 +349,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
             strSec = strSec.TrimStart();
             try
             {
-              nSec = (int)double.Parse(strSec);
+              nSec = double.Parse(strSec);
             }
             catch (Exception) { }
           }
@@ -360,24 +361,20 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
         // no min move on to secs
         if (nMinPos < 0)
         {
-          if (nSecPos < 0)
+          strDeg = str.Substring(0, nDegPos);
+          strDeg = strDeg.TrimStart();
+          try
           {
-            nMinPos = str.Length - 1;
-            strDeg = str.Substring(0, nDegPos);
-            strDeg = strDeg.TrimStart();
-            try
-            {
-              nDeg = (int)double.Parse(strDeg);
-            }
-            catch (Exception) { }
+            nDeg = (int)double.Parse(strDeg);
           }
-          else if (nSecPos > nDegPos)
+          catch (Exception) { }
+          if (nSecPos > nDegPos)
           {
             strSec = str.Substring(nDegPos + 1, nSecPos - nDegPos - 1);
             strSec = strSec.TrimStart();
             try
             {
-              nSec = (int)double.Parse(strSec);
+              nSec = double.Parse(strSec);
             }
             catch (Exception) { }
           }
@@ -403,13 +400,13 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
               nMin = (int)double.Parse(strMin);
             }
             catch (Exception) { }
-            if (nSecPos > nDegPos)
+            if (nSecPos > nMinPos)
             {
               strSec = str.Substring(nMinPos + 1, nSecPos - nMinPos - 1);
               strSec = strSec.TrimStart();
               try
               {
-                nSec = (int)double.Parse(strSec);
+                nSec = double.Parse(strSec);
               }
               catch (Exception) { }
             }

@@ -52,7 +52,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
           if (Math.Abs(ounces) < fHalfUnit - fUnit)
             display = string.Format("{0} lb", lbs);
           else if (Math.Abs(16.0 - ounces) < fHalfUnit + fUnit)
-            display = string.Format("{0} lb", (lbs + 1));
+            display = string.Format("{0} lb", (lbs + (lbs < 0 ? -1 : 1)));
           else
           {
             display = string.Format("{0} lb ", lbs);

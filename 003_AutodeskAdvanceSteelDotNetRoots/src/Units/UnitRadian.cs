@@ -48,8 +48,8 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
     public override double GetDoubleValue(string str)
     {
       double degree = 0;
-      // Text that does not parse gives 0.
-      double.TryParse(str, out degree);
+      // The symbol is taken off; text that does not parse gives 0.
+      double.TryParse(RemoveSymbol(str), out degree);
       return (degree * 360 / Factor);
     }
   }
