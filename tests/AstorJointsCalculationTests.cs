@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess;
 using Xunit;
 
@@ -84,11 +86,15 @@ public class AstorJointsCalculationTests
 	{
 		m_db.Execute(@"INSERT INTO [AISC_WeldElectrodeStress] VALUES ('FEXX70', 482.6);
 			INSERT INTO [AISC_BoltTensileStress] VALUES ('A325', 'A325', 620.5);
+			INSERT INTO [AISC_BoltTensileStress] VALUES ('ISO 4017', '8.8', 600);
+			INSERT INTO [AISC_BoltTensileStress] VALUES ('ISO 4017', '10.9', 750);
 			INSERT INTO [AISC_BoltsShearStress] VALUES ('A325', 'N', 372.3);");
 		Assert.Equal(482.6, Db.getFEXXValue("FEXX70"));
 		Assert.Equal(413.685, Db.getFEXXValue("FEXX99"));
 		Assert.Equal(620.5, Db.getBoltTensileStress("A325", "A325", 20));
 		Assert.Equal(620.528, Db.getBoltTensileStress("A490", "A490", 20));
+		// A bolt is looked up with its grade.
+		Assert.Equal(750.0, Db.getBoltTensileStress("ISO 4017", "10.9", 20));
 		Assert.True(Db.GetNominalShearStressFor("A325", "N", out double stress));
 		Assert.Equal(372.3, stress);
 		Assert.False(Db.GetNominalShearStressFor("A325", "X", out stress));
@@ -101,6 +107,7 @@ public class AstorJointsCalculationTests
 		m_db.Execute(@"INSERT INTO [EC3_BoltsUltimateStrength] VALUES ('ISO 4014', '8.8', 800);
 			INSERT INTO [EC3_BoltsUltimateStrength] VALUES ('ISO 4017', '10.9', 1000);
 			INSERT INTO [EC3_BoltsTensileStressArea] VALUES ('ISO 4014', 20, 245);
+			INSERT INTO [EC3_BoltsTensileStressArea] VALUES ('ISO 4014', 24, 353);
 			INSERT INTO [EC3_DesignBearingStrength] VALUES ('C30/37', 30000000, 33000000000);
 			INSERT INTO [EC3_PartialSafetyFactors] VALUES ('gammaM0', 1.0);
 			INSERT INTO [EC3_ImperfectionFactorsBucklingCurves] VALUES ('a', 0.21);
@@ -124,6 +131,18 @@ public class AstorJointsCalculationTests
 		Assert.Equal(0.21, Db.getImperfectionFactorAlpha("a"));
 		Assert.Equal(0.49, Db.getImperfectionFactorAlpha("z"));
 		Assert.Equal(24.0, Db.getOversizedHoleDiameter(20));
+		CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+		try
+		{
+			// A culture with a decimal comma must not reach the SQL text.
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			Assert.Equal(24.0, Db.getOversizedHoleDiameter(20));
+			Assert.Equal(353.0, Db.getBoltTensileStressArea("ISO 4014", 24, false));
+		}
+		finally
+		{
+			Thread.CurrentThread.CurrentCulture = culture;
+		}
 		Assert.Equal(0.8, Db.getFilletWeldCorrelationFactorBeta("S235"));
 		// With lambda2 = 1 the rows give lambda1 = k + 1 / 2: the nearer is alpha 6's 2.5.
 		Assert.Equal(6.0, Db.getAlpha(2.4, 1));

@@ -550,7 +550,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
     }
 
     /// <summary>
-    /// Returns 620.528 when nothing matches. For AnchorType.kBolt the material filter is dropped
+    /// Returns 620.528 when nothing matches. For AnchorType.kAnchor the material filter is dropped
     /// and the first row for the standard is used.
     /// </summary>
     public double getBoltTensileStress(string sStandard, string sMaterial, double dDiameter)
@@ -560,7 +560,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
 
       AstorBase.AnchorType anchorType = AstorBase.Instance.getAnchorType(sStandard, sMaterial, dDiameter);
 
-      bool bIsRebar = anchorType == AstorBase.AnchorType.kBolt;
+      bool bIsRebar = anchorType == AstorBase.AnchorType.kAnchor;
 
       if (bIsRebar)
         sqlCommandString = "SELECT [NominalTensileStress] FROM [AISC_BoltTensileStress] WHERE [Standard] = @sStandard";
@@ -908,8 +908,8 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
     }
 
     /// <summary>
-    /// Diameter bounds are ±0.00001 and are formatted with the current culture without a comma
-    /// swap, unlike the other literal queries. Returns 0 when nothing matches.
+    /// Diameter bounds are ±0.00001 and are written with a decimal point, as in the other literal
+    /// queries. Returns 0 when nothing matches.
     /// </summary>
     public double getBoltTensileStressArea(string sBoltType, double dBoltDiameter, bool ignoreBoltType)
     {
@@ -919,7 +919,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
       double dDiameter_high = (dBoltDiameter + 0.00001);
 
       string sqlStatement = "SELECT [BoltTensileStressArea] FROM [EC3_BoltsTensileStressArea] " +
-          "WHERE ([BoltDiameter] >= " + dDiameter_low.ToString() + " AND [BoltDiameter] <= " + dDiameter_high.ToString() + ")";
+          "WHERE ([BoltDiameter] >= " + dDiameter_low.ToString().Replace(",", ".") + " AND [BoltDiameter] <= " + dDiameter_high.ToString().Replace(",", ".") + ")";
       if (!ignoreBoltType)
       {
         sqlStatement += " AND [Standard] = @sBoltType";
@@ -1139,7 +1139,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
       double dBoltDiameter_high = (dBoltDiameter + 0.00001);
 
       string sqlStatement = "SELECT [OversizedHoleDiameter] FROM [EC3_OversizedHoles] " +
-          "WHERE ([BoltDiameter] >= " + dBoltDiameter_low.ToString() + " AND [BoltDiameter] <= " + dBoltDiameter_high.ToString() + ")";
+          "WHERE ([BoltDiameter] >= " + dBoltDiameter_low.ToString().Replace(",", ".") + " AND [BoltDiameter] <= " + dBoltDiameter_high.ToString().Replace(",", ".") + ")";
       var database = DatabaseFactory.CreateDatabase();
       using (DbConnection chapter3DBConnection = database.CreateConnection(GetDatabase()))
       {

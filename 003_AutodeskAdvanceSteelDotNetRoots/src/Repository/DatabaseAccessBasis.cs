@@ -17,7 +17,8 @@ namespace ASRepository
         }
 
         /// <summary>
-        /// Drops what a reader has cached, so that the next read goes to the database.
+        /// Does nothing here: a reader that caches what it reads overrides it to drop that cache, so
+        /// that the next read goes to the database.
         /// </summary>
         public virtual void ResetCache()
         {
