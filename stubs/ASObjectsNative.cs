@@ -105,8 +105,11 @@ namespace Autodesk.AdvanceSteel.Runtime
 				return;
 			Host.Unregister(transaction);
 			HostDocument target = record.Key;
-			Host.Raise(bCommit ? TransactionState.AboutToEnd : TransactionState.AboutToCancel, target);
 			int index = target.Transactions.IndexOf(record.Value);
+			// An outer transaction that ended first took this one's snapshot with it.
+			if (index < 0)
+				return;
+			Host.Raise(bCommit ? TransactionState.AboutToEnd : TransactionState.AboutToCancel, target);
 			if (!bCommit)
 				target.Restore(record.Value);
 			target.Transactions.RemoveRange(index, target.Transactions.Count - index);
@@ -168,7 +171,9 @@ namespace Autodesk.AdvanceSteel.Runtime
 
 		public static void AsObjFilerObject_SetLayer(FilerObject* filerObject, string layer, bool bCreateIfMissing)
 		{
-			Host.ObjectAt(filerObject).Layer = layer;
+			HostObject item = Host.FindObject(filerObject);
+			if (item != null)
+				item.Layer = layer;
 		}
 
 		/// <summary>
@@ -447,11 +452,12 @@ namespace Autodesk.AdvanceSteel.Runtime
 		}
 
 		/// <summary>
-		/// Marks an undo point in the current document.
+		/// Marks an undo point in the current document; nothing without one.
 		/// </summary>
 		public static void AsObjDocument_MarkUndo()
 		{
-			Host.Current.UndoMarks++;
+			if (Host.Current != null)
+				Host.Current.UndoMarks++;
 		}
 
 		/// <summary>

@@ -206,6 +206,8 @@ public class GeometryTests
 		AssertAt(4, 0, onOther);
 		Assert.Equal(2.0, axis.DistanceTo(new Line2d().Set(P(5, 2), Vector2d.kXAxis)), 9);
 		Assert.Equal(0.0, axis.DistanceTo(new Line2d().Set(P(5, 2), new Vector2d(1, 1))), 9);
+		// Short directions still cross.
+		Assert.Equal(0.0, new Line2d().Set(P(0, 0), new Vector2d(1e-6, 0)).DistanceTo(new Line2d().Set(P(5, 3), new Vector2d(0, 1e-6))), 9);
 		Assert.Equal(1.0, upper.DistanceTo(P(0, 5)), 9);
 		Assert.Equal(7.0, axis.DistanceTo(P(3, 7), Tol.globalTol), 9);
 		Assert.Equal(3.0, axis.GetParamOf(P(3, 7)), 9);

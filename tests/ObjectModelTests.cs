@@ -61,9 +61,16 @@ public class ObjectModelTests
 		using (DocumentAccess access = new DocumentAccess())
 		{
 			Assert.Equal((1, 1), (document.LockCount, document.OpenTransactions));
-			using (FilerObject opened = DatabaseManager.Open(plate.Id))
+			FilerObject opened;
+			using (opened = DatabaseManager.Open(plate.Id))
 				opened.Layer = "Changed";
+			// A closed wrapper changes nothing.
+			opened.Layer = "Closed";
 			Assert.Equal("Changed", document.Find(plate.Id).Layer);
+			// A transaction left open when the access discards ends quietly.
+			Transaction inner = TransactionManager.StartTransaction();
+			access.DiscardAllChanges();
+			Assert.Null(Record.Exception(() => inner.Dispose()));
 		}
 		Assert.Equal((0, 0), (document.LockCount, document.OpenTransactions));
 		Assert.Equal("Plates", document.Find(plate.Id).Layer);

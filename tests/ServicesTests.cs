@@ -78,6 +78,8 @@ public class ServicesTests
 		DocumentManagerUtils.MarkUndo();
 		DocumentManagerUtils.MarkUndo();
 		Assert.Equal(2, document.UndoMarks);
+		Host.MakeCurrent(null);
+		Assert.Null(Record.Exception(() => DocumentManagerUtils.MarkUndo()));
 	}
 
 	[Fact]
