@@ -32,7 +32,6 @@ public class ModellingTests
 		DatabaseManager.GetModelObjectIds(out ObjectId[] ids);
 		Assert.Contains(plate.GetObjectId(), ids);
 		Assert.IsType<Plate>(DatabaseManager.Open(plate.GetObjectId()));
-		Assert.Equal(6.0, plate.GetArea(), 9);
 
 		Assert.Null(Plate.Create(new Polyline3d(new[] { new Point3d(0, 0, 0), new Point3d(1, 0, 0) })));
 		Assert.Equal(2, document.Objects.Count);

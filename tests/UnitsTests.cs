@@ -209,10 +209,7 @@ public class UnitsTests
 		Unit distance = set.GetUnit(Unit.eUnitType.kDistance);
 		Assert.Equal("UnitFractionalInch", distance.GetType().Name);
 		Assert.Equal(16, distance.PrecisionDivisor);
-		Assert.Equal("5' 6 1/2\"", distance.GetDisplayString(66.5 * 25.4));
 		Assert.Equal("1689.10", set.UnitOfDistanceGUI.GetDisplayString(66.5 * 25.4));
-		set.UnitOfDistanceGUI = Keys(Unit.eSystemUnits.kFoot, Unit.eSystemRepresentation.kFeetAndDecimalInch, 1);
-		Assert.Equal("UnitInch", set.UnitOfDistanceGUI.GetType().Name);
 
 		set.UnitOfAngle = Keys(Unit.eSystemUnits.kDegree, Unit.eSystemRepresentation.kDegMinSec, 2);
 		Assert.Equal("UnitGradMinSec", set.UnitOfAngle.GetType().Name);

@@ -51,7 +51,7 @@ public struct AstGeomMatrix2d
 
 /// <summary>
 /// equalPoint bounds the distance of two equal points, equalVector the difference of two equal
-/// vectors (and of two parallel unit vectors).
+/// vectors (and the sine of the angle between two parallel ones).
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 public struct AstGeomTol

@@ -548,11 +548,17 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
                 {
                     rowMin["Rule5"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(rowMinOrig["Rule5"].ToString());
                     if (rowMaxOrig["Rule5"].ToString() != "")
+                    {
                         rowMax["Rule5"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(rowMaxOrig["Rule5"].ToString());
+                    }
                     if (rowBaseOrig["Rule5"].ToString() != "")
+                    {
                         rowBase["Rule5"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(rowBaseOrig["Rule5"].ToString());
+                    }
                     if (rowDeltaOrig["Rule5"].ToString() != "")
+                    {
                         rowDelta["Rule5"] = unitSet.GetUnit(Unit.eUnitType.kDistance).GetDoubleValue(rowDeltaOrig["Rule5"].ToString());
+                    }
                 }
                 if (rowMinOrig["Rule6"].ToString() != "")
                 {

@@ -159,7 +159,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
       if (strVal.Length > 2 && 2 == Power)
         strVal = strVal.Substring(0, strVal.Length - 2);
 
-      // case 1: Feet 'never' without inches '
+      // case 1: Feet ' with or without inches
       // or Inches with or without Feet " or '
       int nFeetTick = strVal.IndexOf('\'');
       int nInchTick = strVal.IndexOf('"');

@@ -46,7 +46,6 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
     public Unit UnitOfDistanceGUI
     {
       get { return Create(Unit.eUnitType.kDistance, m_distanceGUI); }
-      set { m_distanceGUI = Keys(value.UnitKey, value.ReprKey, value.PrecisionKey); }
     }
 
     public Unit UnitOfAngle
@@ -161,17 +160,50 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
       double dFactor;
       switch (key)
       {
-        case Unit.eSystemUnits.kCentimeter: dFactor = 10.0; symbol = "cm"; break;
-        case Unit.eSystemUnits.kMeter: dFactor = 1000.0; symbol = "m"; break;
-        case Unit.eSystemUnits.kInch: dFactor = Unit.dFactorInch2mm; symbol = "in"; break;
-        case Unit.eSystemUnits.kFoot: dFactor = 304.8; symbol = "ft"; break;
-        case Unit.eSystemUnits.kDegree: dFactor = 1.0; symbol = "°"; break;
-        case Unit.eSystemUnits.kGram: dFactor = 1.0; symbol = "g"; break;
-        case Unit.eSystemUnits.kKilogram: dFactor = 1000.0; symbol = "kg"; break;
-        case Unit.eSystemUnits.kTonne: dFactor = 1.0e6; symbol = "t"; break;
-        case Unit.eSystemUnits.kPound: dFactor = 16 * Unit.dFactorOunce2gram; symbol = "lb"; break;
-        case Unit.eSystemUnits.kShortTon: dFactor = 32000 * Unit.dFactorOunce2gram; symbol = "tons"; break;
-        default: dFactor = 1.0; symbol = "mm"; break;
+        case Unit.eSystemUnits.kCentimeter:
+          dFactor = 10.0;
+          symbol = "cm";
+          break;
+        case Unit.eSystemUnits.kMeter:
+          dFactor = 1000.0;
+          symbol = "m";
+          break;
+        case Unit.eSystemUnits.kInch:
+          dFactor = Unit.dFactorInch2mm;
+          symbol = "in";
+          break;
+        case Unit.eSystemUnits.kFoot:
+          dFactor = 304.8;
+          symbol = "ft";
+          break;
+        case Unit.eSystemUnits.kDegree:
+          dFactor = 1.0;
+          symbol = "°";
+          break;
+        case Unit.eSystemUnits.kGram:
+          dFactor = 1.0;
+          symbol = "g";
+          break;
+        case Unit.eSystemUnits.kKilogram:
+          dFactor = 1000.0;
+          symbol = "kg";
+          break;
+        case Unit.eSystemUnits.kTonne:
+          dFactor = 1.0e6;
+          symbol = "t";
+          break;
+        case Unit.eSystemUnits.kPound:
+          dFactor = 16 * Unit.dFactorOunce2gram;
+          symbol = "lb";
+          break;
+        case Unit.eSystemUnits.kShortTon:
+          dFactor = 32000 * Unit.dFactorOunce2gram;
+          symbol = "tons";
+          break;
+        default:
+          dFactor = 1.0;
+          symbol = "mm";
+          break;
       }
       switch (type)
       {

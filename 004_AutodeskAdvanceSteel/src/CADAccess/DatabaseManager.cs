@@ -14,10 +14,6 @@ namespace Autodesk.AdvanceSteel.CADAccess
         unsafe ASObjectsAPI.DatabaseIterator* m_pNative;
 
         /// <summary>
-        /// Takes ownership of the pointer, so the native iterator is destroyed when this wrapper is
-        /// disposed.
-        /// </summary>
-        /// <summary>
         /// A new native iterator over the model objects of the current database.
         /// </summary>
         public unsafe DatabaseIterator()
@@ -25,6 +21,10 @@ namespace Autodesk.AdvanceSteel.CADAccess
             m_pNative = ASObjectsNative.AsObjDatabaseIterator_Create(null);
         }
 
+        /// <summary>
+        /// Takes ownership of the pointer, so the native iterator is destroyed when this wrapper is
+        /// disposed.
+        /// </summary>
         public unsafe DatabaseIterator(ASObjectsAPI.DatabaseIterator* pNative)
         {
             m_pNative = (ASObjectsAPI.DatabaseIterator*)pNative;          

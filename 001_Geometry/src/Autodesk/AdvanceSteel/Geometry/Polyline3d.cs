@@ -32,7 +32,9 @@ namespace Autodesk.AdvanceSteel.Geometry
 			{
 				Point3d[] vertices = new Point3d[m_pNative->count];
 				for (int i = 0; i < vertices.Length; i++)
+				{
 					vertices[i] = new Point3d(m_pNative->vertices[i].x, m_pNative->vertices[i].y, m_pNative->vertices[i].z);
+				}
 				return vertices;
 			}
 		}
