@@ -37,15 +37,20 @@ public class ServicesTests
 		EventsHandler.ObjectAppended += appendedToo;
 		EventsHandler.RefreshProjectExplorer += refresh;
 
-		EventsHandler.RaiseObjectsSelected(new List<ObjectId> { id });
-		EventsHandler.RaiseManyObjectsSelected();
-		EventsHandler.RaiseCommandStarted("PLATE");
-		EventsHandler.RaiseCommandEnded("PLATE");
-		EventsHandler.RaiseCommandCanceled("BEAM");
-		EventsHandler.RaiseEraseEnvironment(id, document);
-		EventsHandler.RaiseObjectChanged(id, document);
-		EventsHandler.RaiseObjectAppended(id, document);
-		EventsHandler.RaiseRefreshProjectExplorer();
+		void RaiseAll()
+		{
+			EventsHandler.RaiseObjectsSelected(new List<ObjectId> { id });
+			EventsHandler.RaiseManyObjectsSelected();
+			EventsHandler.RaiseCommandStarted("PLATE");
+			EventsHandler.RaiseCommandEnded("PLATE");
+			EventsHandler.RaiseCommandCanceled("BEAM");
+			EventsHandler.RaiseEraseEnvironment(id, document);
+			EventsHandler.RaiseObjectChanged(id, document);
+			EventsHandler.RaiseObjectAppended(id, document);
+			EventsHandler.RaiseRefreshProjectExplorer();
+		}
+
+		RaiseAll();
 		Assert.Equal(new[] { "selected 1 True", "many", "started PLATE", "ended PLATE", "canceled BEAM", "erase True True", "changed True True", "appended True True", "appended too", "refresh" }, calls);
 
 		EventsHandler.ObjectsSelected -= selected;
@@ -58,15 +63,7 @@ public class ServicesTests
 		EventsHandler.ObjectAppended -= appended;
 		EventsHandler.RefreshProjectExplorer -= refresh;
 		calls.Clear();
-		EventsHandler.RaiseObjectsSelected(new List<ObjectId> { id });
-		EventsHandler.RaiseManyObjectsSelected();
-		EventsHandler.RaiseCommandStarted("PLATE");
-		EventsHandler.RaiseCommandEnded("PLATE");
-		EventsHandler.RaiseCommandCanceled("BEAM");
-		EventsHandler.RaiseEraseEnvironment(id, document);
-		EventsHandler.RaiseObjectChanged(id, document);
-		EventsHandler.RaiseObjectAppended(id, document);
-		EventsHandler.RaiseRefreshProjectExplorer();
+		RaiseAll();
 		Assert.Equal(new[] { "appended too" }, calls);
 		EventsHandler.ObjectAppended -= appendedToo;
 	}

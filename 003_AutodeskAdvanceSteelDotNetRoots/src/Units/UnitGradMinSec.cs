@@ -45,12 +45,6 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
       else if (iMinSecPrecision == 60)
       {
         sVal = $"{deg:F0}";
-        try
-        {
-          if (double.Parse(sVal) == 0.0)
-            sVal = sVal.TrimStart('-');
-        }
-        catch (Exception) { }
 
         string strMin = $"{fMin:F0}";
         try
@@ -65,12 +59,6 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
       else if (iMinSecPrecision == 3600)
       {
         sVal = $"{deg:F0}";
-        try
-        {
-          if (double.Parse(sVal) == 0.0)
-            sVal = sVal.TrimStart('-');
-        }
-        catch (Exception) { }
 
         string strMin = $"{fMin:F0}";
         try
@@ -103,12 +91,6 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
         dFrtnL = (dFrtnL > 2) ? dFrtnL - 2 : 0;
 
         sVal = $"{deg:F0}";
-        try
-        {
-          if (double.Parse(sVal) == 0.0)
-            sVal = sVal.TrimStart('-');
-        }
-        catch (Exception) { }
 
         string strMin = $"{fMin:F0}";
         try
