@@ -94,8 +94,8 @@ public class AstorBaseTests
 	private void InsertBolts()
 	{
 		m_db.Execute(@"INSERT INTO [SetOfBolts] VALUES ('HV', 'S1', '10.9', 16, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0);
-			INSERT INTO [SetOfBolts] VALUES ('HV', 'S1', '10.9', 20, 'NUT-HV', 20, '10', 1, 'WASHER-HV', 21, '300HV', 2, 'WASHER-HV', 21, '300HV', 3, '', 0, '', 0);
 			INSERT INTO [SetOfBolts] VALUES ('HV', 'S1', '10.9', 24, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0, '', 0);
+			INSERT INTO [SetOfBolts] VALUES ('HV', 'S1', '10.9', 20, 'NUT-HV', 20, '10', 1, 'WASHER-HV', 21, '300HV', 2, 'WASHER-HV', 21, '300HV', 3, '', 0, '', 0);
 			INSERT INTO [SetBolts] VALUES ('HV', '10.9', 20, 34, 13);
 			INSERT INTO [SetNutsBolts] VALUES ('NUT-HV', '10', 20, 32, 16, 1);
 			INSERT INTO [SetNutsBolts] VALUES ('WASHER-HV', '300HV', 21, 37, 4, 2);
@@ -112,6 +112,7 @@ public class AstorBaseTests
 	public void BoltsAndAnchors()
 	{
 		InsertBolts();
+		// 24 is stored before 20, and the next size up is still 20.
 		Assert.Equal(20.0, Db.getNextAvailableBoltDiameter("HV", "S1", "10.9", 16, out bool found));
 		Assert.True(found);
 		Assert.Equal(24.0, Db.getNextAvailableBoltDiameter("HV", "S1", "10.9", 24, out found));

@@ -21,10 +21,12 @@ public class AstorJointsCalculationTests
 	{
 		m_db.Execute(@"INSERT INTO [AISC_CoeffEccLoadedBoltsMasterTable] VALUES (2, 76.2, 15, 'AISC_CoeffEccLoadedBolts');
 			INSERT INTO [AISC_CoeffEccLoadedBolts] VALUES (3, 76.2, 152.4, 2.51);
-			INSERT INTO [AISC_CoeffEccLoadedBolts] VALUES (4, 76.2, 152.4, 3.69);");
+			INSERT INTO [AISC_CoeffEccLoadedBolts] VALUES (4, 76.2, 152.4, 3.69);
+			INSERT INTO [AISC_CoeffEccLoadedBolts] VALUES (4, 76.2, 1219.2, 0.62);");
 		string table = Db.readRelatedTable_EccLoadedBolts(2, 76.2, 15);
 		Assert.Equal("AISC_CoeffEccLoadedBolts", table);
 		Assert.Equal(3.69, Db.readEccentricLoadCoeff(table, 4, 76.2, 152.4));
+		Assert.Equal(0.62, Db.readEccentricLoadCoeff(table, 4, 76.2, 1219.2));
 		Assert.Equal("", Db.readRelatedTable_EccLoadedBolts(3, 76.2, 15));
 		Assert.Equal(0.0, Db.readEccentricLoadCoeff("", 4, 76.2, 152.4));
 	}

@@ -130,7 +130,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
                 }
                 catch (Exception)
                 {
-                    return;
+                    throw;
                 }
             }
         }

@@ -187,9 +187,9 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
                     if (rdr.HasRows == true)
                     {
                         rdr.Read();
-                        helpSubject = rdr.GetString(0);
+                        helpSubject = rdr.GetValue(0) as string;
 
-                        if (!helpSubject.Equals("") && helpSubject != null)
+                        if (helpSubject != null && !helpSubject.Equals(""))
                             strOnlineHelp += "?contextId=" + helpSubject;
                     }
                     rdr.Close();
@@ -304,11 +304,12 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
                 {
                     con.Open();
                     DbDataReader rdr = cmd.ExecuteReader();
-                    // Only the first row the reader returns is used. With no matching row the
+                    // The smallest of the larger diameters is used. With no matching row the
                     // input diameter is returned unchanged.
-                    if (rdr.Read())
+                    while (rdr.Read())
                     {
-                        nextAvailableDiameter = rdr.GetDouble(0);
+                        if (!bFoundNewDiameter || rdr.GetDouble(0) < nextAvailableDiameter)
+                            nextAvailableDiameter = rdr.GetDouble(0);
                         // The flag is set only when a different diameter was found. It stays false
                         // on no match and on any exception, which is swallowed.
                         bFoundNewDiameter = true;

@@ -81,9 +81,8 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
 
     /// <summary>
     /// tableName normally comes from readRelatedTable_EccLoadedBolts, and an empty name makes the
-    /// query fail, giving 0. Bounds are ±0.00001 around the inputs, but they are passed as "N3"
-    /// strings, so they round to three decimals: 2.5 becomes "2.500" and "2.500". Returns 0 when
-    /// nothing matches.
+    /// query fail, giving 0. Bounds are ±0.00001 around the inputs, passed as numbers. Returns 0
+    /// when nothing matches.
     /// </summary>
     public double readEccentricLoadCoeff(string tableName, Int32 rows, Double rowSpacing, Double eccentricity)
     {
@@ -120,19 +119,19 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
           DbParameter parameterRows = commandOrient.CreateParameter();
 
           parameterRowSpacingLow.ParameterName = "@rowSpacingLow";
-          parameterRowSpacingLow.Value = spacingLow.ToString("N3");
+          parameterRowSpacingLow.Value = spacingLow;
           commandOrient.Parameters.Add(parameterRowSpacingLow);
 
           parameterRowSpacingHigh.ParameterName = "@rowSpacingHigh";
-          parameterRowSpacingHigh.Value = spacingHigh.ToString("N3");
+          parameterRowSpacingHigh.Value = spacingHigh;
           commandOrient.Parameters.Add(parameterRowSpacingHigh);
 
           paramterEccentricityLow.ParameterName = "@eccentricityLow";
-          paramterEccentricityLow.Value = eccenLow.ToString("N3");
+          paramterEccentricityLow.Value = eccenLow;
           commandOrient.Parameters.Add(paramterEccentricityLow);
 
           paramterEccentricityHigh.ParameterName = "@eccentricityHigh";
-          paramterEccentricityHigh.Value = eccenHigh.ToString("N3");
+          paramterEccentricityHigh.Value = eccenHigh;
           commandOrient.Parameters.Add(paramterEccentricityHigh);
 
           parameterRows.ParameterName = "@Rows";

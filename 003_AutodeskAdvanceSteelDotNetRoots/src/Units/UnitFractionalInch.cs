@@ -76,8 +76,8 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
           lNumer = 0;
           iInch += iInch >= 0 ? 1 : -1;
           // Made big enough formatting to match 1/1 to 1
-          // 12 inch is 1 foot, since down in Normalize step
-          if (iInch == 12 && !bConvertFeetToInch)
+          // 12 inch is 1 foot (144 square inches a square foot), since down in Normalize step
+          if (iInch == Math.Pow(12.0, Power) && !bConvertFeetToInch)
           {
             lFeet++;
             iInch = 0;

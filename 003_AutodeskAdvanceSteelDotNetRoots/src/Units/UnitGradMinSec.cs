@@ -58,6 +58,17 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
       }
       else if (iMinSecPrecision == 3600)
       {
+        // Seconds that round to 60 carry into the minutes, and 60 minutes into the degrees.
+        if (Math.Round(fSec) >= 60)
+        {
+          fSec = 0;
+          fMin++;
+        }
+        if (fMin >= 60)
+        {
+          fMin = 0;
+          deg++;
+        }
         sVal = $"{deg:F0}";
 
         string strMin = $"{fMin:F0}";

@@ -48,7 +48,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
         if (Math.Abs(dInches) < dApprox)
           sVal = $"{lFeet}'";
         // No need to show fractional value because it is too close to zero.
-        else if (Math.Abs(12 - dInches) < dApprox)
+        else if (Math.Abs(Math.Pow(12.0, Power) - dInches) < dApprox)
           sVal = $"{lFeet + (lFeet < 0 ? -1 : 1)}'";
         else
         {
@@ -86,6 +86,9 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
             sVal = "0'";
             sVal += strHyphen;
           }
+          // With zero feet suppressed, zero inches below stand alone instead of the fallback.
+          else if (!bSupressZeroInch)
+            sVal = "";
 
           string strRemain = "";
           strRemain = PrecisionFormat((decimal)dInches, (int)ePrecisionRange);
@@ -120,7 +123,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
             if (bSupressZeroInch)
               sVal = "0\"";
             else
-              sVal = "0.0'";
+              sVal = "0.0\"";
           }
           else
           {

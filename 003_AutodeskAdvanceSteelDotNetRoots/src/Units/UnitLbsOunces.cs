@@ -49,7 +49,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
 
         if (lbs != 0)
         {
-          if (Math.Abs(ounces) < fHalfUnit - fUnit)
+          if (Math.Abs(ounces) < fHalfUnit)
             display = string.Format("{0} lb", lbs);
           else if (Math.Abs(16.0 - ounces) < fHalfUnit + fUnit)
             display = string.Format("{0} lb", (lbs + (lbs < 0 ? -1 : 1)));

@@ -163,10 +163,9 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
         }
 
         /// <summary>
-        /// Copies the working units back into m_units and closes. When the alternate-units box is
-        /// checked, the value held in m_currentUnitDistanceGUI is the one finally stored in
-        /// UnitOfDistance. Otherwise the model distance unit is stored. UnitOfDistanceGUI is not
-        /// assigned here.
+        /// Copies the working units back into m_units and closes. The model distance unit is stored
+        /// in UnitOfDistance. UnitOfDistanceGUI gets the sheet unit held in m_currentUnitDistanceGUI
+        /// when the alternate-units box is checked, and the model unit otherwise.
         /// </summary>
         private void ButtonOk_Click(object sender, System.Windows.RoutedEventArgs e)
         {
@@ -175,11 +174,11 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
                 this.m_units.UnitOfDistance = this.m_currentUnitDistanceModel;
                 if (this.AlternateUnits.IsChecked == true)
                 {
-                    this.m_units.UnitOfDistance = this.m_currentUnitDistanceGUI;
+                    this.m_units.UnitOfDistanceGUI = this.m_currentUnitDistanceGUI;
                 }
                 else
                 {
-                    this.m_units.UnitOfDistance = this.m_currentUnitDistanceModel;
+                    this.m_units.UnitOfDistanceGUI = this.m_currentUnitDistanceModel;
                 }
                 this.m_units.UnitOfAngle = this.m_currentUnitAngle;
                 this.m_units.UnitOfArea = this.m_currentUnitOfArea;
@@ -549,15 +548,23 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
         private void ComboPrecision_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
             UnitPrecisionChanged(this.ComboDistancePrecision, ref m_unitOfDistPrecisionRows, ref m_currentUnitDistanceGUI);
+            // As with the format, the model unit follows when there are no alternate units.
+            if (!this.AlternateUnits.IsChecked ?? false)
+            {
+                m_currentUnitDistanceModel = m_currentUnitDistanceGUI;
+            }
         }
 
         /// <summary>
-        /// The main unit combo feeds the same working copy (m_currentUnitDistanceGUI) as the sheet
-        /// unit combo.
+        /// With alternate units checked the main unit combo feeds the model unit's working copy;
+        /// otherwise it feeds m_currentUnitDistanceGUI, which the format change copies to the model.
         /// </summary>
         private void ComboBoxUnits_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            UnitSelectionChanged(this.ComboDistanceUnits, ref m_UnitsOfDistRows, ref m_currentUnitDistanceGUI, ref m_UnitOfDistFormatRows, ref m_unitOfDistPrecisionRows, ref this.ComboDistanceUnitsType, ref this.ComboDistancePrecision);
+            if (this.AlternateUnits.IsChecked == true)
+                UnitSelectionChanged(this.ComboDistanceUnits, ref m_UnitsOfDistRows, ref m_currentUnitDistanceModel, ref m_UnitOfDistFormatRows, ref m_unitOfDistPrecisionRows, ref this.ComboDistanceUnitsType, ref this.ComboDistancePrecision);
+            else
+                UnitSelectionChanged(this.ComboDistanceUnits, ref m_UnitsOfDistRows, ref m_currentUnitDistanceGUI, ref m_UnitOfDistFormatRows, ref m_unitOfDistPrecisionRows, ref this.ComboDistanceUnitsType, ref this.ComboDistancePrecision);
         }
 
         private void ComboAngle_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)

@@ -46,6 +46,7 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.Units
     public Unit UnitOfDistanceGUI
     {
       get { return Create(Unit.eUnitType.kDistance, m_distanceGUI); }
+      set { m_distanceGUI = Keys(value.UnitKey, value.ReprKey, value.PrecisionKey); }
     }
 
     public Unit UnitOfAngle
