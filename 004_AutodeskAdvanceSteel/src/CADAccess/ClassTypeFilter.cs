@@ -37,9 +37,12 @@ namespace Autodesk.AdvanceSteel.CADAccess
 
         private unsafe void freeNativeObject()
         {
-            // Each call destroys the pointer as it stands, so calling Dispose twice passes the
-            // same pointer to Destroy twice.
-            ASObjectsNative.AsObjClassTypeFilter_Destroy(m_pNative);
+            // The pointer is cleared once destroyed, so a second Dispose destroys nothing.
+            if (m_pNative != null)
+            {
+                ASObjectsNative.AsObjClassTypeFilter_Destroy(m_pNative);
+                m_pNative = null;
+            }
         }
 
         /// <summary>

@@ -30,6 +30,11 @@ namespace Autodesk.AdvanceSteel.CADAccess
             m_pNative = (ASObjectsAPI.DatabaseIterator*)pNative;          
         }
 
+        ~DatabaseIterator()
+        {
+            Dispose(false);
+        }
+
         private void releaseObject()
         {
             freeNativeObject();
@@ -37,9 +42,12 @@ namespace Autodesk.AdvanceSteel.CADAccess
 
         private unsafe void freeNativeObject()
         {
-            // There is no null check and no reset of the pointer, so Destroy gets the same pointer
-            // on every call.
-            ASObjectsNative.AsObjDatabaseIterator_Destroy(m_pNative);
+            // The pointer is cleared once destroyed, so a second Dispose destroys nothing.
+            if (m_pNative != null)
+            {
+                ASObjectsNative.AsObjDatabaseIterator_Destroy(m_pNative);
+                m_pNative = null;
+            }
         }
 
   

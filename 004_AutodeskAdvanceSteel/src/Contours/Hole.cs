@@ -55,8 +55,12 @@ namespace Autodesk.AdvanceSteel.Contours
 
         private unsafe void freeNativeObject()
         {
-            // Destroys the pointer each time it is called, with no null check or reset.
-            ASObjectsNative.AsObjHole_Destroy(m_pNative);
+            // The pointer is cleared once destroyed, so a second Dispose destroys nothing.
+            if (m_pNative != null)
+            {
+                ASObjectsNative.AsObjHole_Destroy(m_pNative);
+                m_pNative = null;
+            }
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
