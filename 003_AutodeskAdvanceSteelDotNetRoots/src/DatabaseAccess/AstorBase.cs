@@ -308,8 +308,9 @@ namespace Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess
                     // input diameter is returned unchanged.
                     while (rdr.Read())
                     {
-                        if (!bFoundNewDiameter || rdr.GetDouble(0) < nextAvailableDiameter)
-                            nextAvailableDiameter = rdr.GetDouble(0);
+                        double dFound = rdr.GetDouble(0);
+                        if (!bFoundNewDiameter || dFound < nextAvailableDiameter)
+                            nextAvailableDiameter = dFound;
                         // The flag is set only when a different diameter was found. It stays false
                         // on no match and on any exception, which is swallowed.
                         bFoundNewDiameter = true;
