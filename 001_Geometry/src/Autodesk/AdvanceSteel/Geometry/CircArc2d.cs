@@ -28,17 +28,17 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			unsafe
 			{
-				Module1.px((AstGeomCircArc2d*)(void*)m_pNative, (AstGeomPoint2d*)ptStart.Native, (AstGeomPoint2d*)ptEnd.Native, dBulge, true);
+				Module1.px((AstGeomCircArc2d*)m_pNative, ptStart.Native, ptEnd.Native, dBulge, true);
 			}
 			GC.KeepAlive(this);
 			return this;
 		}
 
-		public CircArc2d Set(Point2d ptStart, Point2d ptEnd, double dBulge, bool dBulgeFlag)
+		public CircArc2d Set(Point2d ptStart, Point2d ptEnd, double dBulge, bool bBulgeFlag)
 		{
 			unsafe
 			{
-				Module1.px((AstGeomCircArc2d*)(void*)m_pNative, (AstGeomPoint2d*)ptStart.Native, (AstGeomPoint2d*)ptEnd.Native, dBulge, dBulgeFlag);
+				Module1.px((AstGeomCircArc2d*)m_pNative, ptStart.Native, ptEnd.Native, dBulge, bBulgeFlag);
 			}
 			GC.KeepAlive(this);
 			return this;
@@ -48,7 +48,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			unsafe
 			{
-				Module1.px((AstGeomCircArc2d*)(void*)m_pNative, (AstGeomPoint2d*)ptStart.Native, (AstGeomPoint2d*)ptOnArc.Native, (AstGeomPoint2d*)ptEnd.Native);
+				Module1.px((AstGeomCircArc2d*)m_pNative, ptStart.Native, ptOnArc.Native, ptEnd.Native);
 			}
 			GC.KeepAlive(this);
 			return this;
@@ -60,12 +60,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		/// </summary>
 		public unsafe CircArc2d Set(Point2d ptCenter, double dRadius, double dAng1, double dAng2)
 		{
-			Vector2d kXAxis = Vector2d.kXAxis;
-			AstGeomVector2d* native = (AstGeomVector2d*)kXAxis.Native;
-			AstGeomPoint2d* native2 = (AstGeomPoint2d*)ptCenter.Native;
-			AstGeomCircArc2d* native3 = (AstGeomCircArc2d*)m_pNative;
-			Module1.px(native3, native2, dRadius, dAng1, dAng2, native, false);
-			GC.KeepAlive(this);
+			Module1.px((AstGeomCircArc2d*)m_pNative, ptCenter.Native, dRadius, dAng1, dAng2, Vector2d.kXAxis.Native, false);
 			GC.KeepAlive(this);
 			return this;
 		}
@@ -75,20 +70,14 @@ namespace Autodesk.AdvanceSteel.Geometry
 		/// </summary>
 		public unsafe CircArc2d Set(Point2d ptCenter, double dRadius, double dAng1, double dAng2, Vector2d vReference)
 		{
-			AstGeomVector2d* native = (AstGeomVector2d*)vReference.Native;
-			AstGeomPoint2d* native2 = (AstGeomPoint2d*)ptCenter.Native;
-			AstGeomCircArc2d* native3 = (AstGeomCircArc2d*)m_pNative;
-			Module1.px(native3, native2, dRadius, dAng1, dAng2, native, false);
+			Module1.px((AstGeomCircArc2d*)m_pNative, ptCenter.Native, dRadius, dAng1, dAng2, vReference.Native, false);
 			GC.KeepAlive(this);
 			return this;
 		}
 
 		public unsafe CircArc2d Set(Point2d ptCenter, double dRadius, double dAng1, double dAng2, Vector2d vReference, bool bIsClockWise)
 		{
-			AstGeomVector2d* native = (AstGeomVector2d*)vReference.Native;
-			AstGeomPoint2d* native2 = (AstGeomPoint2d*)ptCenter.Native;
-			AstGeomCircArc2d* native3 = (AstGeomCircArc2d*)m_pNative;
-			Module1.px(native3, native2, dRadius, dAng1, dAng2, native, bIsClockWise);
+			Module1.px((AstGeomCircArc2d*)m_pNative, ptCenter.Native, dRadius, dAng1, dAng2, vReference.Native, bIsClockWise);
 			GC.KeepAlive(this);
 			return this;
 		}
@@ -99,8 +88,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 			{
 				// The returned Point2d wraps the native point handed back by the kernel; disposing
 				// it is the caller's concern.
-				AstGeomPoint2d* native = (AstGeomPoint2d*)(void*)Module1.ql((AstGeomCircArc2d*)(void*)m_pNative);
-				Point2d result = new Point2d(native);
+				Point2d result = new Point2d(Module1.ql((AstGeomCircArc2d*)m_pNative));
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -110,13 +98,13 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			get
 			{
-				double result = Module1.qk((AstGeomCircArc2d*)(void*)m_pNative);
+				double result = Module1.qk((AstGeomCircArc2d*)m_pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
 			set
 			{
-				Module1.qj((AstGeomCircArc2d*)(void*)m_pNative, value);
+				Module1.qj((AstGeomCircArc2d*)m_pNative, value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -125,7 +113,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			get
 			{
-				double result = Module1.qi((AstGeomCircArc2d*)(void*)m_pNative);
+				double result = Module1.qi((AstGeomCircArc2d*)m_pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -135,7 +123,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			get
 			{
-				double result = Module1.qh((AstGeomCircArc2d*)(void*)m_pNative);
+				double result = Module1.qh((AstGeomCircArc2d*)m_pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -145,7 +133,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			get
 			{
-				double result = Module1.pz((AstGeomCircArc2d*)(void*)m_pNative);
+				double result = Module1.pz((AstGeomCircArc2d*)m_pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -155,7 +143,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			get
 			{
-				bool result = Module1.qg((AstGeomCircArc2d*)(void*)m_pNative);
+				bool result = Module1.qg((AstGeomCircArc2d*)m_pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -165,8 +153,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			get
 			{
-				AstGeomVector2d* native = (AstGeomVector2d*)(void*)Module1.qc((AstGeomCircArc2d*)(void*)m_pNative);
-				Vector2d result = new Vector2d(native);
+				Vector2d result = new Vector2d(Module1.qc((AstGeomCircArc2d*)m_pNative));
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -176,7 +163,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			get
 			{
-				AstGeomCircArc2d.arcType result = Module1.py((AstGeomCircArc2d*)(void*)m_pNative);
+				AstGeomCircArc2d.arcType result = Module1.py((AstGeomCircArc2d*)m_pNative);
 				GC.KeepAlive(this);
 				// The cast relies on ArcType listing its values in the same order as the native
 				// arcType enum.

@@ -24,8 +24,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			get
 			{
-				AstGeomPoint3d* native = (AstGeomPoint3d*)Module1.ra((AstGeomCircArc3d*)m_pNative);
-				Point3d result = new Point3d(native);
+				Point3d result = new Point3d(Module1.ra((AstGeomCircArc3d*)m_pNative));
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -35,13 +34,13 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			get
 			{
-				double result = Module1.qz((AstGeomCircArc3d*)(void*)m_pNative);
+				double result = Module1.qz((AstGeomCircArc3d*)m_pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
 			set
 			{
-				Module1.qy((AstGeomCircArc3d*)(void*)m_pNative, value);
+				Module1.qy((AstGeomCircArc3d*)m_pNative, value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -50,8 +49,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			get
 			{
-				AstGeomVector3d* native = (AstGeomVector3d*)Module1.qx((AstGeomCircArc3d*)(void*)m_pNative);
-				Vector3d result = new Vector3d(native);
+				Vector3d result = new Vector3d(Module1.qx((AstGeomCircArc3d*)m_pNative));
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -59,9 +57,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 			// start direction.
 			set
 			{
-				AstGeomVector3d* native = (AstGeomVector3d*)value.Native;
-				AstGeomCircArc3d* native2 = (AstGeomCircArc3d*)m_pNative;
-				Module1.qw(native2, native);
+				Module1.qw((AstGeomCircArc3d*)m_pNative, value.Native);
 				GC.KeepAlive(this);
 			}
 		}
@@ -70,8 +66,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			get
 			{
-				AstGeomVector3d* native = (AstGeomVector3d*)Module1.qu((AstGeomCircArc3d*)(void*)m_pNative);
-				Vector3d result = new Vector3d(native);
+				Vector3d result = new Vector3d(Module1.qu((AstGeomCircArc3d*)m_pNative));
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -81,7 +76,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			get
 			{
-				double result = Module1.qq((AstGeomCircArc3d*)(void*)m_pNative);
+				double result = Module1.qq((AstGeomCircArc3d*)m_pNative);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -92,7 +87,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 			get
 			{
 				// The cast depends on ArcType matching the order of the native arcType enum.
-				AstGeomCircArc3d.arcType result = Module1.qp((AstGeomCircArc3d*)(void*)m_pNative);
+				AstGeomCircArc3d.arcType result = Module1.qp((AstGeomCircArc3d*)m_pNative);
 				GC.KeepAlive(this);
 				return (ArcType)result;
 			}
@@ -104,8 +99,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		/// </summary>
 		public unsafe CircArc3d Set(Point3d ptCenter, Vector3d vNormal, double dRadius)
 		{
-			AstGeomCircArc3d* native = (AstGeomCircArc3d*)m_pNative;
-			Module1.qo(native, ptCenter.Native, vNormal.Native, dRadius);
+			Module1.qo((AstGeomCircArc3d*)m_pNative, ptCenter.Native, vNormal.Native, dRadius);
 			GC.KeepAlive(this);
 			return this;
 		}

@@ -20,16 +20,14 @@ namespace Autodesk.AdvanceSteel.Geometry
 		/// </summary>
 		public unsafe Line2d Set(Point2d ptOnLine1, Point2d ptOnLine2)
 		{
-			AstGeomLine2d* native = (AstGeomLine2d*)m_pNative;
-			Module1.xu(native, ptOnLine1.Native, ptOnLine2.Native);
+			Module1.xu((AstGeomLine2d*)m_pNative, ptOnLine1.Native, ptOnLine2.Native);
 			GC.KeepAlive(this);
 			return this;
 		}
 
 		public unsafe Line2d Set(Point2d ptOnLine, Vector2d vDir)
 		{
-			AstGeomLine2d* native = (AstGeomLine2d*)m_pNative;
-			Module1.xu(native, ptOnLine.Native, vDir.Native);
+			Module1.xu((AstGeomLine2d*)m_pNative, ptOnLine.Native, vDir.Native);
 			GC.KeepAlive(this);
 			return this;
 		}
@@ -39,10 +37,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		/// </summary>
 		public unsafe bool IsColinearTo(Line2d other, Tol tol)
 		{
-			bool result = default(bool);
-			AstGeomLine2d* native = (AstGeomLine2d*)other.m_pNative;
-			AstGeomLine2d* native2 = (AstGeomLine2d*)m_pNative;
-			result = Module1.xt(native2, native, tol.Native);
+			bool result = Module1.xt((AstGeomLine2d*)m_pNative, (AstGeomLine2d*)other.m_pNative, tol.Native);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -51,8 +46,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			get
 			{
-				AstGeomPoint2d* native = (AstGeomPoint2d*)Module1.xr((AstGeomLine2d*)m_pNative);
-				Point2d result = new Point2d(native);
+				Point2d result = new Point2d(Module1.xr((AstGeomLine2d*)m_pNative));
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -62,8 +56,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			get
 			{
-				AstGeomVector2d* native = (AstGeomVector2d*)Module1.xq((AstGeomLine2d*)m_pNative);
-				Vector2d result = new Vector2d(native);
+				Vector2d result = new Vector2d(Module1.xq((AstGeomLine2d*)m_pNative));
 				GC.KeepAlive(this);
 				return result;
 			}

@@ -19,8 +19,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		/// </summary>
 		public unsafe Line3d Set(Point3d ptOnLine1, Point3d ptOnLine2)
 		{
-			AstGeomLine3d* native = (AstGeomLine3d*)m_pNative;
-			Module1.xz(native, ptOnLine1.Native, ptOnLine2.Native);
+			Module1.xz((AstGeomLine3d*)m_pNative, ptOnLine1.Native, ptOnLine2.Native);
 			GC.KeepAlive(this);
 			return this;
 		}
@@ -30,8 +29,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		/// </summary>
 		public unsafe Line3d Set(Point3d ptOnLine, Vector3d vDir)
 		{
-			AstGeomLine3d* native = (AstGeomLine3d*)m_pNative;
-			Module1.xz(native, ptOnLine.Native, vDir.Native);
+			Module1.xz((AstGeomLine3d*)m_pNative, ptOnLine.Native, vDir.Native);
 			GC.KeepAlive(this);
 			return this;
 		}
@@ -42,8 +40,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 			{
 				// Each call wraps a newly returned native point; repeated reads yield separate
 				// Point3d objects.
-				AstGeomPoint3d* native = (AstGeomPoint3d*)Module1.xx((AstGeomLine3d*)m_pNative);
-				Point3d result = new Point3d(native);
+				Point3d result = new Point3d(Module1.xx((AstGeomLine3d*)m_pNative));
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -53,8 +50,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		{
 			get
 			{
-				AstGeomVector3d* native = (AstGeomVector3d*)Module1.xw((AstGeomLine3d*)m_pNative);
-				Vector3d result = new Vector3d(native);
+				Vector3d result = new Vector3d(Module1.xw((AstGeomLine3d*)m_pNative));
 				GC.KeepAlive(this);
 				return result;
 			}

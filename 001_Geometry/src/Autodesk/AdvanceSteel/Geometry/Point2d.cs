@@ -25,9 +25,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 			{
 				unsafe
 				{
-					AstGeomPoint2d* native = (AstGeomPoint2d*)(void*)ptThis.m_pNative;
-					AstGeomPoint2d* native2 = (AstGeomPoint2d*)(void*)ptOther.m_pNative;
-					return Module1.acd(native, native2);
+					return Module1.acd(ptThis.m_pNative, ptOther.m_pNative);
 				}
 			}
 			return false;
@@ -46,9 +44,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 			{
 				unsafe
 				{
-					AstGeomPoint2d* native = (AstGeomPoint2d*)(void*)ptThis.m_pNative;
-					AstGeomPoint2d* native2 = (AstGeomPoint2d*)(void*)ptOther.m_pNative;
-					return Module1.acc(native, native2);
+					return Module1.acc(ptThis.m_pNative, ptOther.m_pNative);
 				}
 			}
 			return true;
@@ -59,10 +55,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		/// </summary>
 		public unsafe double DistanceTo(Point2d ptOther)
 		{
-			double result = default(double);
-			AstGeomPoint2d* native = (AstGeomPoint2d*)(void*)ptOther.m_pNative;
-			AstGeomPoint2d* native2 = (AstGeomPoint2d*)m_pNative;
-			result = Module1.aca(native2, native);
+			double result = Module1.aca(m_pNative, ptOther.m_pNative);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -76,47 +69,35 @@ namespace Autodesk.AdvanceSteel.Geometry
 
 		public unsafe bool IsEqualTo(Point2d ptOther, Tol tol)
 		{
-			bool result = default(bool);
-			AstGeomPoint2d* native = (AstGeomPoint2d*)(void*)ptOther.m_pNative;
-			AstGeomPoint2d* native2 = (AstGeomPoint2d*)m_pNative;
-			result = Module1.abz(native2, native, tol.Native);
+			bool result = Module1.abz(m_pNative, ptOther.m_pNative, tol.Native);
 			GC.KeepAlive(this);
 			return result;
 		}
 
 		public unsafe Point2d Set(double x, double y)
 		{
-			AstGeomPoint2d* native = (AstGeomPoint2d*)m_pNative;
-			Module1.aby(native, x, y);
+			Module1.aby(m_pNative, x, y);
 			GC.KeepAlive(this);
 			return this;
 		}
 
 		public unsafe Point2d SetToSum(Point2d pnt, Vector2d vec)
 		{
-			AstGeomPoint2d* native = (AstGeomPoint2d*)(void*)pnt.m_pNative;
-			AstGeomVector2d* native2 = (AstGeomVector2d*)vec.Native;
-			AstGeomPoint2d* native3 = (AstGeomPoint2d*)m_pNative;
-			Module1.acm(native3, native, native2);
+			Module1.acm(m_pNative, pnt.m_pNative, vec.Native);
 			GC.KeepAlive(this);
 			return this;
 		}
 
 		public unsafe Point2d SetToProduct(Matrix2d mat, Point2d pnt)
 		{
-			AstGeomPoint2d* native = (AstGeomPoint2d*)(void*)pnt.m_pNative;
-			AstGeomMatrix2d* native2 = (AstGeomMatrix2d*)mat.Native;
-			AstGeomPoint2d* native3 = (AstGeomPoint2d*)m_pNative;
-			Module1.acl(native3, native2, native);
+			Module1.acl(m_pNative, mat.Native, pnt.m_pNative);
 			GC.KeepAlive(this);
 			return this;
 		}
 
 		public unsafe Point2d TransformBy(Matrix2d matLeftSide)
 		{
-			AstGeomPoint2d* native = (AstGeomPoint2d*)m_pNative;
-			AstGeomMatrix2d* native2 = (AstGeomMatrix2d*)matLeftSide.Native;
-			Module1.ack(native, native2);
+			Module1.ack(m_pNative, matLeftSide.Native);
 			GC.KeepAlive(this);
 			return this;
 		}
@@ -129,15 +110,12 @@ namespace Autodesk.AdvanceSteel.Geometry
 			Point2d ptOrigin = new Point2d();
 			Module1.acj(m_pNative, angle, ptOrigin.m_pNative);
 			GC.KeepAlive(this);
-			GC.KeepAlive(this);
 			return this;
 		}
 
 		public unsafe Point2d RotateBy(double angle, Point2d ptWrt)
 		{
-			AstGeomPoint2d* native = (AstGeomPoint2d*)ptWrt.m_pNative;
-			AstGeomPoint2d* native2 = (AstGeomPoint2d*)m_pNative;
-			Module1.acj(native2, angle, native);
+			Module1.acj(m_pNative, angle, ptWrt.m_pNative);
 			GC.KeepAlive(this);
 			return this;
 		}
@@ -150,15 +128,12 @@ namespace Autodesk.AdvanceSteel.Geometry
 			Point2d ptOrigin = new Point2d();
 			Module1.aci(m_pNative, scaleFactor, ptOrigin.m_pNative);
 			GC.KeepAlive(this);
-			GC.KeepAlive(this);
 			return this;
 		}
 
 		public unsafe Point2d ScaleBy(double scaleFactor, Point2d ptWrt)
 		{
-			AstGeomPoint2d* native = (AstGeomPoint2d*)ptWrt.m_pNative;
-			AstGeomPoint2d* native2 = (AstGeomPoint2d*)m_pNative;
-			Module1.aci(native2, scaleFactor, native);
+			Module1.aci(m_pNative, scaleFactor, ptWrt.m_pNative);
 			GC.KeepAlive(this);
 			return this;
 		}

@@ -34,9 +34,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 			{
 				unsafe
 				{
-					AstGeomVector2d* native = (AstGeomVector2d*)(void*)vThis.m_pNative;
-					AstGeomVector2d* native2 = (AstGeomVector2d*)(void*)vOther.m_pNative;
-					return Module1.aeu(native, native2);
+					return Module1.aeu(vThis.m_pNative, vOther.m_pNative);
 				}
 			}
 			return false;
@@ -52,9 +50,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 			{
 				unsafe
 				{
-					AstGeomVector2d* native = (AstGeomVector2d*)(void*)vThis.m_pNative;
-					AstGeomVector2d* native2 = (AstGeomVector2d*)(void*)vOther.m_pNative;
-					return Module1.aet(native, native2);
+					return Module1.aet(vThis.m_pNative, vOther.m_pNative);
 				}
 			}
 			return true;
@@ -62,38 +58,30 @@ namespace Autodesk.AdvanceSteel.Geometry
 
 		public unsafe Vector2d SetToProduct(Vector2d vec, double dScale)
 		{
-			AstGeomVector2d* native = (AstGeomVector2d*)(void*)vec.m_pNative;
-			AstGeomVector2d* native2 = (AstGeomVector2d*)m_pNative;
-			Module1.aen(native2, native, dScale);
+			Module1.aen(m_pNative, vec.m_pNative, dScale);
 			GC.KeepAlive(this);
 			return this;
 		}
 
 		public unsafe Vector2d SetToProduct(Matrix2d mat, Vector2d vec)
 		{
-			AstGeomVector2d* native = (AstGeomVector2d*)(void*)vec.m_pNative;
-			AstGeomMatrix2d* native2 = (AstGeomMatrix2d*)mat.Native;
-			AstGeomVector2d* native3 = (AstGeomVector2d*)m_pNative;
 			// Same kernel entry as the scalar overload, selected by the matrix argument type,
 			// computing mat * vec into this vector.
-			Module1.aen(native3, native2, native);
+			Module1.aen(m_pNative, mat.Native, vec.m_pNative);
 			GC.KeepAlive(this);
 			return this;
 		}
 
 		public unsafe Vector2d TransformBy(Matrix2d leftSide)
 		{
-			AstGeomVector2d* native = (AstGeomVector2d*)m_pNative;
-			AstGeomMatrix2d* native2 = (AstGeomMatrix2d*)leftSide.Native;
-			Module1.aer(native, native2);
+			Module1.aer(m_pNative, leftSide.Native);
 			GC.KeepAlive(this);
 			return this;
 		}
 
 		public unsafe Vector2d RotateBy(double dAngle)
 		{
-			AstGeomVector2d* native = (AstGeomVector2d*)m_pNative;
-			Module1.aeq(native, dAngle);
+			Module1.aeq(m_pNative, dAngle);
 			GC.KeepAlive(this);
 			return this;
 		}
@@ -104,9 +92,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		/// </summary>
 		public unsafe Vector2d Mirror(Vector2d vLine)
 		{
-			AstGeomVector2d* native = (AstGeomVector2d*)vLine.m_pNative;
-			AstGeomVector2d* native2 = (AstGeomVector2d*)m_pNative;
-			Module1.aep(native2, native);
+			Module1.aep(m_pNative, vLine.m_pNative);
 			GC.KeepAlive(this);
 			return this;
 		}
@@ -120,48 +106,36 @@ namespace Autodesk.AdvanceSteel.Geometry
 
 		public unsafe bool IsEqualTo(Vector2d vOther, Tol tol)
 		{
-			bool result = default(bool);
-			AstGeomVector2d* native = (AstGeomVector2d*)(void*)vOther.m_pNative;
-			AstGeomVector2d* native2 = (AstGeomVector2d*)m_pNative;
-			result = Module1.aeo(native2, native, tol.Native);
+			bool result = Module1.aeo(m_pNative, vOther.m_pNative, tol.Native);
 			GC.KeepAlive(this);
 			return result;
 		}
 
 		public unsafe Vector2d SetToSum(Vector2d vec1, Vector2d vec2)
 		{
-			AstGeomVector2d* native = (AstGeomVector2d*)(void*)vec1.m_pNative;
-			AstGeomVector2d* native2 = (AstGeomVector2d*)vec2.m_pNative;
-			AstGeomVector2d* native3 = (AstGeomVector2d*)m_pNative;
-			Module1.aem(native3, native, native2);
+			Module1.aem(m_pNative, vec1.m_pNative, vec2.m_pNative);
 			GC.KeepAlive(this);
 			return this;
 		}
 
 		public unsafe Vector2d Negate()
 		{
-			AstGeomVector2d* native = (AstGeomVector2d*)m_pNative;
-			Module1.ael(native);
+			Module1.ael(m_pNative);
 			GC.KeepAlive(this);
 			return this;
 		}
 
 		public unsafe double GetAngle()
 		{
-			double result = default(double);
-			AstGeomVector2d* native = (AstGeomVector2d*)m_pNative;
-			result = Module1.aej(native);
+			double result = Module1.aej(m_pNative);
 			GC.KeepAlive(this);
 			return result;
 		}
 
 		public unsafe double GetAngleTo(Vector2d vec)
 		{
-			double result = default(double);
-			AstGeomVector2d* native = (AstGeomVector2d*)(void*)vec.m_pNative;
-			AstGeomVector2d* native2 = (AstGeomVector2d*)m_pNative;
 			// The two flags are fixed for every call; the kernel receives true then false.
-			result = Module1.aei(native2, native, true, false);
+			double result = Module1.aei(m_pNative, vec.m_pNative, true, false);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -179,18 +153,14 @@ namespace Autodesk.AdvanceSteel.Geometry
 		/// </summary>
 		public unsafe Vector2d Normalize()
 		{
-			Tol globalTol = Tol.globalTol;
-			AstGeomVector2d* native = (AstGeomVector2d*)m_pNative;
-			Module1.aeg(native, globalTol.Native);
-			GC.KeepAlive(this);
+			Module1.aeg(m_pNative, Tol.globalTol.Native);
 			GC.KeepAlive(this);
 			return this;
 		}
 
 		public unsafe Vector2d Normalize(Tol tol)
 		{
-			AstGeomVector2d* native = (AstGeomVector2d*)m_pNative;
-			Module1.aeg(native, tol.Native);
+			Module1.aeg(m_pNative, tol.Native);
 			GC.KeepAlive(this);
 			return this;
 		}
@@ -200,18 +170,14 @@ namespace Autodesk.AdvanceSteel.Geometry
 		/// </summary>
 		public unsafe double GetLength()
 		{
-			double result = default(double);
-			AstGeomVector2d* native = (AstGeomVector2d*)m_pNative;
-			result = Module1.aef(native);
+			double result = Module1.aef(m_pNative);
 			GC.KeepAlive(this);
 			return result;
 		}
 
 		public unsafe double GetLengthSqrd()
 		{
-			double result = default(double);
-			AstGeomVector2d* native = (AstGeomVector2d*)m_pNative;
-			result = Module1.aee(native);
+			double result = Module1.aee(m_pNative);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -225,22 +191,9 @@ namespace Autodesk.AdvanceSteel.Geometry
 
 		public unsafe bool IsUnitLength(Tol tol)
 		{
-			bool flag = false;
-			AstGeomVector2d* native = (AstGeomVector2d*)m_pNative;
-			int result;
-			// The native boolean is mapped to 0 or 1 and back, so the result is exactly true or
-			// false.
-			if (!Module1.aed(native, tol.Native))
-			{
-				result = 0;
-				flag = (byte)result != 0;
-				GC.KeepAlive(this);
-				return flag;
-			}
-			result = 1;
-			flag = (byte)result != 0;
+			bool result = Module1.aed(m_pNative, tol.Native);
 			GC.KeepAlive(this);
-			return flag;
+			return result;
 		}
 
 		public bool IsZeroLength()
@@ -252,20 +205,9 @@ namespace Autodesk.AdvanceSteel.Geometry
 
 		public unsafe bool IsZeroLength(Tol tol)
 		{
-			bool flag = false;
-			AstGeomVector2d* native = (AstGeomVector2d*)m_pNative;
-			int result;
-			if (!Module1.aec(native, tol.Native))
-			{
-				result = 0;
-				flag = (byte)result != 0;
-				GC.KeepAlive(this);
-				return flag;
-			}
-			result = 1;
-			flag = (byte)result != 0;
+			bool result = Module1.aec(m_pNative, tol.Native);
 			GC.KeepAlive(this);
-			return flag;
+			return result;
 		}
 
 		public bool IsParallelTo(Vector2d vec)
@@ -281,19 +223,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 		/// </summary>
 		public unsafe bool IsParallelTo(Vector2d vec, Tol tol)
 		{
-			bool result = default(bool);
-			AstGeomVector2d* native = (AstGeomVector2d*)(void*)vec.m_pNative;
-			AstGeomVector2d* native2 = (AstGeomVector2d*)m_pNative;
-			int num;
-			if (!Module1.aeb(native2, native, tol.Native))
-			{
-				num = 0;
-			}
-			else
-			{
-				num = 1;
-			}
-			result = (byte)num != 0;
+			bool result = Module1.aeb(m_pNative, vec.m_pNative, tol.Native);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -307,19 +237,7 @@ namespace Autodesk.AdvanceSteel.Geometry
 
 		public unsafe bool IsCodirectionalTo(Vector2d vec, Tol tol)
 		{
-			bool result = default(bool);
-			AstGeomVector2d* native = (AstGeomVector2d*)(void*)vec.m_pNative;
-			AstGeomVector2d* native2 = (AstGeomVector2d*)m_pNative;
-			int num;
-			if (!Module1.aea(native2, native, tol.Native))
-			{
-				num = 0;
-			}
-			else
-			{
-				num = 1;
-			}
-			result = (byte)num != 0;
+			bool result = Module1.aea(m_pNative, vec.m_pNative, tol.Native);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -337,37 +255,21 @@ namespace Autodesk.AdvanceSteel.Geometry
 		/// </summary>
 		public unsafe bool IsPerpendicularTo(Vector2d vec, Tol tol)
 		{
-			bool result = default(bool);
-			AstGeomVector2d* native = (AstGeomVector2d*)(void*)vec.m_pNative;
-			AstGeomVector2d* native2 = (AstGeomVector2d*)m_pNative;
-			int num;
-			if (!Module1.adz(native2, native, tol.Native))
-			{
-				num = 0;
-			}
-			else
-			{
-				num = 1;
-			}
-			result = (byte)num != 0;
+			bool result = Module1.adz(m_pNative, vec.m_pNative, tol.Native);
 			GC.KeepAlive(this);
 			return result;
 		}
 
 		public unsafe double DotProduct(Vector2d vec)
 		{
-			double result = default(double);
-			AstGeomVector2d* native = (AstGeomVector2d*)(void*)vec.m_pNative;
-			AstGeomVector2d* native2 = (AstGeomVector2d*)m_pNative;
-			result = Module1.ady(native2, native);
+			double result = Module1.ady(m_pNative, vec.m_pNative);
 			GC.KeepAlive(this);
 			return result;
 		}
 
 		public unsafe Vector2d Set(double x, double y)
 		{
-			AstGeomVector2d* native = (AstGeomVector2d*)m_pNative;
-			Module1.adx(native, x, y);
+			Module1.adx(m_pNative, x, y);
 			GC.KeepAlive(this);
 			return this;
 		}
