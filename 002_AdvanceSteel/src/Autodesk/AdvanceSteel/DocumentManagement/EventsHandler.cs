@@ -48,12 +48,9 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
         }
 
         [SpecialName]
-        protected static void raise_ObjectsSelected(List<ObjectId> value0)
+        protected static void raise_ObjectsSelected(List<ObjectId> ids)
         {
-            // Copying the handler to a local first means a concurrent remove cannot turn it null
-            // between the check and the invoke.
-            ObjectsSelectedHandler objectsSelectedHandler = objectsSelected;
-            objectsSelectedHandler?.Invoke(value0);
+            objectsSelected?.Invoke(ids);
         }
 
         public static event ManyObjectsSelectedHandler ManyObjectsSelected
@@ -73,8 +70,7 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
         [SpecialName]
         protected static void raise_ManyObjectsSelected()
         {
-            ManyObjectsSelectedHandler manyObjectsSelectedHandler = manyObjectsSelected;
-            manyObjectsSelectedHandler?.Invoke();
+            manyObjectsSelected?.Invoke();
         }
 
         public static event CommandStartedHandler CommandStarted
@@ -92,10 +88,9 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
         }
 
         [SpecialName]
-        protected static void raise_CommandStarted(string value0)
+        protected static void raise_CommandStarted(string name)
         {
-            CommandStartedHandler commandStartedHandler = commandStarted;
-            commandStartedHandler?.Invoke(value0);
+            commandStarted?.Invoke(name);
         }
 
         public static event CommandEndedHandler CommandEnded
@@ -113,10 +108,9 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
         }
 
         [SpecialName]
-        protected static void raise_CommandEnded(string value0)
+        protected static void raise_CommandEnded(string name)
         {
-            CommandEndedHandler commandEndedHandler = commandEnded;
-            commandEndedHandler?.Invoke(value0);
+            commandEnded?.Invoke(name);
         }
 
         public static event CommandCanceledHandler CommandCanceled
@@ -134,10 +128,9 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
         }
 
         [SpecialName]
-        protected static void raise_CommandCanceled(string value0)
+        protected static void raise_CommandCanceled(string name)
         {
-            CommandCanceledHandler commandCanceledHandler = commandCanceled;
-            commandCanceledHandler?.Invoke(value0);
+            commandCanceled?.Invoke(name);
         }
 
         public static event EraseEnvironmentHandler EraseEnvironment
@@ -155,10 +148,9 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
         }
 
         [SpecialName]
-        protected static void raise_EraseEnvironment(ObjectId value0, Document value1)
+        protected static void raise_EraseEnvironment(ObjectId id, Document doc)
         {
-            EraseEnvironmentHandler eraseEnvironmentHandler = eraseEnvironment;
-            eraseEnvironmentHandler?.Invoke(value0, value1);
+            eraseEnvironment?.Invoke(id, doc);
         }
 
         public static event ObjectChangedHandler ObjectChanged
@@ -176,10 +168,9 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
         }
 
         [SpecialName]
-        protected static void raise_ObjectChanged(ObjectId value0, Document value1)
+        protected static void raise_ObjectChanged(ObjectId id, Document doc)
         {
-            ObjectChangedHandler objectChangedHandler = objectChanged;
-            objectChangedHandler?.Invoke(value0, value1);
+            objectChanged?.Invoke(id, doc);
         }
 
         public static event ObjectAppendedHandler ObjectAppended
@@ -197,10 +188,9 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
         }
 
         [SpecialName]
-        protected static void raise_ObjectAppended(ObjectId value0, Document value1)
+        protected static void raise_ObjectAppended(ObjectId id, Document doc)
         {
-            ObjectAppendedHandler objectAppendedHandler = objectAppended;
-            objectAppendedHandler?.Invoke(value0, value1);
+            objectAppended?.Invoke(id, doc);
         }
 
         public static event RefreshProjectExplorerHandler RefreshProjectExplorer
@@ -220,8 +210,7 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
         [SpecialName]
         protected static void raise_RefreshProjectExplorer()
         {
-            RefreshProjectExplorerHandler refreshProjectExplorerHandler = refreshProjectExplorer;
-            refreshProjectExplorerHandler?.Invoke();
+            refreshProjectExplorer?.Invoke();
         }
 
         /// <summary>
@@ -230,32 +219,27 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
         /// </summary>
         public static void RaiseObjectsSelected(List<ObjectId> ids)
         {
-            ObjectsSelectedHandler objectsSelectedHandler = objectsSelected;
-            objectsSelectedHandler?.Invoke(ids);
+            objectsSelected?.Invoke(ids);
         }
 
         public static void RaiseManyObjectsSelected()
         {
-            ManyObjectsSelectedHandler manyObjectsSelectedHandler = manyObjectsSelected;
-            manyObjectsSelectedHandler?.Invoke();
+            manyObjectsSelected?.Invoke();
         }
 
         public static void RaiseCommandStarted(string name)
         {
-            CommandStartedHandler commandStartedHandler = commandStarted;
-            commandStartedHandler?.Invoke(name);
+            commandStarted?.Invoke(name);
         }
 
         public static void RaiseCommandEnded(string name)
         {
-            CommandEndedHandler commandEndedHandler = commandEnded;
-            commandEndedHandler?.Invoke(name);
+            commandEnded?.Invoke(name);
         }
 
         public static void RaiseCommandCanceled(string name)
         {
-            CommandCanceledHandler commandCanceledHandler = commandCanceled;
-            commandCanceledHandler?.Invoke(name);
+            commandCanceled?.Invoke(name);
         }
 
         /// <summary>
@@ -263,26 +247,22 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
         /// </summary>
         public static void RaiseEraseEnvironment(ObjectId id, Document doc)
         {
-            EraseEnvironmentHandler eraseEnvironmentHandler = eraseEnvironment;
-            eraseEnvironmentHandler?.Invoke(id, doc);
+            eraseEnvironment?.Invoke(id, doc);
         }
 
         public static void RaiseObjectChanged(ObjectId id, Document doc)
         {
-            ObjectChangedHandler objectChangedHandler = objectChanged;
-            objectChangedHandler?.Invoke(id, doc);
+            objectChanged?.Invoke(id, doc);
         }
 
         public static void RaiseObjectAppended(ObjectId id, Document doc)
         {
-            ObjectAppendedHandler objectAppendedHandler = objectAppended;
-            objectAppendedHandler?.Invoke(id, doc);
+            objectAppended?.Invoke(id, doc);
         }
 
         public static void RaiseRefreshProjectExplorer()
         {
-            RefreshProjectExplorerHandler refreshProjectExplorerHandler = refreshProjectExplorer;
-            refreshProjectExplorerHandler?.Invoke();
+            refreshProjectExplorer?.Invoke();
         }
 
         /// <summary>
