@@ -12,9 +12,9 @@ internal struct AstGeomPoint3d
 	/// release it.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void ReleaseNative(AstGeomPoint3d* A_0)
+	public static unsafe void ReleaseNative(AstGeomPoint3d* instance)
 	{
-		Module1.dnf(A_0);
+		Module1.dnf(instance);
 	}
 }
 
@@ -28,9 +28,9 @@ internal struct AstGeomVector2d
 	/// The declared size, 24 bytes, is larger than the single field, so never copy only the field.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void ReleaseNative(AstGeomVector2d* A_0)
+	public static unsafe void ReleaseNative(AstGeomVector2d* instance)
 	{
-		Module1.dnz(A_0);
+		Module1.dnz(instance);
 	}
 }
 
@@ -44,8 +44,8 @@ internal struct AstGeomVector3d
 	/// The native layout fixes the size at 32 bytes, so do not change it.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void ReleaseNative(AstGeomVector3d* A_0)
+	public static unsafe void ReleaseNative(AstGeomVector3d* instance)
 	{
-		Module1.dnr(A_0);
+		Module1.dnr(instance);
 	}
 }

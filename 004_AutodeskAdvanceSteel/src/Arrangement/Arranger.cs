@@ -178,9 +178,9 @@ namespace Autodesk.AdvanceSteel.Arrangement
         /// Both branches end in ReleaseNative, so the native arranger is released whether disposal
         /// is explicit or from a finalizer.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 DisposeManaged();
                 //dispose managed resources

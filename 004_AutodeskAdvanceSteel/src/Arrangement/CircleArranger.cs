@@ -14,7 +14,7 @@ namespace Autodesk.AdvanceSteel.Arrangement
         {
         }
         internal unsafe CircleArranger(ASObjectsAPI.Arranger* pNative)
-            : base((ASObjectsAPI.Arranger*)pNative)
+            : base(pNative)
         {
         }
         /// <summary>
@@ -49,7 +49,7 @@ namespace Autodesk.AdvanceSteel.Arrangement
         {
         }
         internal unsafe RectangularArranger(ASObjectsAPI.Arranger* pNative)
-            : base((ASObjectsAPI.Arranger*)pNative)
+            : base(pNative)
         {
         }
         /// <summary>

@@ -14,7 +14,7 @@ namespace Autodesk.AdvanceSteel.Arrangement
         private void DisposeManaged()
         {
         }
-        protected unsafe RegularArranger(ASObjectsAPI.Arranger* pNative) : base((ASObjectsAPI.Arranger*)pNative) {  }
+        protected unsafe RegularArranger(ASObjectsAPI.Arranger* pNative) : base(pNative) {  }
 
         protected RegularArranger() : base() {  }
 
@@ -48,7 +48,7 @@ namespace Autodesk.AdvanceSteel.Arrangement
     public class BoundedRectArranger : Autodesk.AdvanceSteel.Arrangement.RegularArranger
     {
         internal unsafe BoundedRectArranger(ASObjectsAPI.Arranger* pNative)
-            : base((ASObjectsAPI.Arranger*)pNative)
+            : base(pNative)
         {
         }
         /// <summary>

@@ -27,7 +27,7 @@ namespace Autodesk.AdvanceSteel.CADAccess
 
         public unsafe ClassTypeFilter(ASObjectsAPI.ClassTypeFilter* pNative)
         {
-            m_pNative = (ASObjectsAPI.ClassTypeFilter*)pNative;
+            m_pNative = pNative;
         }
 
         private void releaseObject()
@@ -132,7 +132,7 @@ namespace Autodesk.AdvanceSteel.CADAccess
         /// </summary>
         public unsafe void SetNative(ASObjectsAPI.ClassTypeFilter* pNative)
         {
-            m_pNative = (ASObjectsAPI.ClassTypeFilter*)pNative;
+            m_pNative = pNative;
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace Autodesk.AdvanceSteel.CADAccess
         /// </summary>
         public unsafe DatabaseIterator(ASObjectsAPI.DatabaseIterator* pNative)
         {
-            m_pNative = (ASObjectsAPI.DatabaseIterator*)pNative;          
+            m_pNative = pNative;
         }
 
         ~DatabaseIterator()
@@ -88,7 +88,7 @@ namespace Autodesk.AdvanceSteel.CADAccess
         /// </summary>
         public unsafe void SetNative(ASObjectsAPI.DatabaseIterator* pNative)
         {
-            m_pNative = (ASObjectsAPI.DatabaseIterator*)pNative;
+            m_pNative = pNative;
         }
 
         public unsafe ASObjectsAPI.DatabaseIterator* GetNative()

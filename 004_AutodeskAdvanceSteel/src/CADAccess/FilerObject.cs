@@ -156,7 +156,7 @@ namespace Autodesk.AdvanceSteel.CADAccess
 		/// </summary>
 		private unsafe void ReleaseNative()
 		{
-			ASObjectsAPI.FilerObject* pFilerObject = (ASObjectsAPI.FilerObject*)((void*)this.m_pFilerObject);
+			ASObjectsAPI.FilerObject* pFilerObject = this.m_pFilerObject;
 			if (pFilerObject != null)
 			{
 				Module1.fdd(pFilerObject);
@@ -266,7 +266,7 @@ namespace Autodesk.AdvanceSteel.CADAccess
 		
 		public unsafe ASObjectsAPI.FilerObject* GetFilerObject()
 		{
-			return (ASObjectsAPI.FilerObject*)((void*)this.m_pFilerObject);
+			return this.m_pFilerObject;
 		}
 
 		public virtual void Accept(IVisitor visitor)
@@ -278,9 +278,9 @@ namespace Autodesk.AdvanceSteel.CADAccess
 		/// Both branches end in ReleaseNative, since Cleanup only forwards to it; the flag changes
 		/// nothing here.
 		/// </summary>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Cleanup();
 				return;

@@ -112,18 +112,8 @@ namespace Autodesk.AdvanceSteel.CADAccess
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe static public System.Boolean isDuringXRefEdit()
         {
-            int result;
-            // The native int result is collapsed to 1 or 0, so any nonzero value reports true.
-            if (Module1.fmx() != 0)
-            {
-                result = 1;
-            }
-            else
-            {
-                result = 0;
-            }
-            bool result2 = result != 0;
-            return result2;
+            // Any nonzero native result reports true.
+            return Module1.fmx() != 0;
         }
 
         /// <summary>
@@ -133,14 +123,14 @@ namespace Autodesk.AdvanceSteel.CADAccess
         /// This is your chance to initialize stuff you might need.
         /// </summary>
         static public event TransactionStateEvent TransactionAboutToStartEvent;
-        protected static void raise_TransactionAboutToStartEvent(OpenDatabase value0)
+        protected static void raise_TransactionAboutToStartEvent(OpenDatabase db)
         {
             // The delegate is copied to a local first so an unsubscribe between the null check and
             // the call cannot null it.
-            TransactionStateEvent value = TransactionAboutToStartEvent;
-            if (value != null)
+            TransactionStateEvent handler = TransactionAboutToStartEvent;
+            if (handler != null)
             {
-                value(value0);
+                handler(db);
             }
         }
 
@@ -150,13 +140,13 @@ namespace Autodesk.AdvanceSteel.CADAccess
         /// since there are events generated for those also.
         /// </summary>
         static public event TransactionStateEvent TransactionStartedEvent;
-        protected static void raise_TransactionStartedEvent(OpenDatabase value0)
+        protected static void raise_TransactionStartedEvent(OpenDatabase db)
         {
             // Copied to a local so the check and the call see the same delegate.
-            TransactionStateEvent value = TransactionStartedEvent;
-            if (value != null)
+            TransactionStateEvent handler = TransactionStartedEvent;
+            if (handler != null)
             {
-                value(value0);
+                handler(db);
             }
         }
 
@@ -164,13 +154,13 @@ namespace Autodesk.AdvanceSteel.CADAccess
         /// This event is fired just before a transaction is ended and committed.
         /// </summary>
         static public event TransactionStateEvent TransactionAboutToEndEvent;
-        protected static void raise_TransactionAboutToEndEvent(OpenDatabase value0)
+        protected static void raise_TransactionAboutToEndEvent(OpenDatabase db)
         {
             // Local copy avoids the race between the null check and invocation.
-            TransactionStateEvent value = TransactionAboutToEndEvent;
-            if (value != null)
+            TransactionStateEvent handler = TransactionAboutToEndEvent;
+            if (handler != null)
             {
-                value(value0);
+                handler(db);
             }
         }
 
@@ -178,13 +168,13 @@ namespace Autodesk.AdvanceSteel.CADAccess
         /// This event is fired after a transaction was ended and committed.
         /// </summary>
         static public event TransactionStateEvent TransactionEndedEvent;
-        protected static void raise_TransactionEndedEvent(OpenDatabase value0)
+        protected static void raise_TransactionEndedEvent(OpenDatabase db)
         {
             // Local copy keeps the check and the call on the same delegate.
-            TransactionStateEvent value = TransactionEndedEvent;
-            if (value != null)
+            TransactionStateEvent handler = TransactionEndedEvent;
+            if (handler != null)
             {
-                value(value0);
+                handler(db);
             }
         }
 
@@ -192,13 +182,13 @@ namespace Autodesk.AdvanceSteel.CADAccess
         /// This event is fired just before a transaction is canceled.
         /// </summary>
         static public event TransactionStateEvent TransactionAboutToCancelEvent;
-        protected static void raise_TransactionAboutToCancelEvent(OpenDatabase value0)
+        protected static void raise_TransactionAboutToCancelEvent(OpenDatabase db)
         {
             // Local copy guards against a concurrent unsubscribe.
-            TransactionStateEvent value = TransactionAboutToCancelEvent;
-            if (value != null)
+            TransactionStateEvent handler = TransactionAboutToCancelEvent;
+            if (handler != null)
             {
-                value(value0);
+                handler(db);
             }
         }
 
@@ -206,13 +196,13 @@ namespace Autodesk.AdvanceSteel.CADAccess
         /// This event is fired after a transaction is canceled.
         /// </summary>
         static public event TransactionStateEvent TransactionCanceledEvent;
-        protected static void raise_TransactionCanceledEvent(OpenDatabase value0)
+        protected static void raise_TransactionCanceledEvent(OpenDatabase db)
         {
             // Local copy guards against a concurrent unsubscribe.
-            TransactionStateEvent value = TransactionCanceledEvent;
-            if (value != null)
+            TransactionStateEvent handler = TransactionCanceledEvent;
+            if (handler != null)
             {
-                value(value0);
+                handler(db);
             }
         }
 

@@ -37,7 +37,7 @@ namespace Autodesk.AdvanceSteel.Connection
         }
 
         protected unsafe ConnectionFeature(ASObjectsAPI.FilerObject* pTrueObj)
-            : base((ASObjectsAPI.FilerObject*)pTrueObj)
+            : base(pTrueObj)
         {
         }
 

@@ -46,7 +46,7 @@ namespace Autodesk.AdvanceSteel.Connection
         /// Protected, so instances exist only as subclasses.
         /// </summary>
         protected unsafe ConnectionHoleFeature(ASObjectsAPI.FilerObject* pTrueObj)
-            : base((ASObjectsAPI.FilerObject*)pTrueObj)
+            : base(pTrueObj)
         {
         }
 

@@ -53,9 +53,9 @@ namespace Autodesk.AdvanceSteel.ConstructionHelper
         /// Both branches end in ReleaseNative, so the intermediary is released on explicit dispose
         /// and on finalizer cleanup.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 //dispose managed resources
                 DisposeManaged();

@@ -50,9 +50,9 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
 		/// <summary>
 		/// Nothing to free at this level; the try/finally only makes sure the base release runs.
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

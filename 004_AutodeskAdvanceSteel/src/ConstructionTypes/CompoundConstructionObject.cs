@@ -59,11 +59,11 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
             visitor.visit_CompoundConstructionObject(this);
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both branches end by calling the base with the same flag, so the base always runs
             // its own cleanup.
-            if (A_0)
+            if (disposing)
             {
                 //dispose managed resources
                 try

@@ -62,9 +62,9 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
             visitor.visit_ConnectionConstructionObject(this);
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 //dispose managed resources
                 try

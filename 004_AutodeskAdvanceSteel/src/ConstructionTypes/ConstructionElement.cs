@@ -75,9 +75,9 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
 		/// The finally ensures the base release still runs even when Cleanup throws, and despite
 		/// the early return.
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -43,9 +43,9 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
 		/// <summary>
 		/// Nothing to free here; the finally still reaches the base release.
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

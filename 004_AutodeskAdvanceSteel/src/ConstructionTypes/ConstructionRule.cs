@@ -48,9 +48,9 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
 		/// <summary>
 		/// Empty Cleanup; the base performs the native release.
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

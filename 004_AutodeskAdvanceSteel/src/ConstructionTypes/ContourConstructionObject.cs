@@ -52,9 +52,9 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
 		/// <summary>
 		/// Empty Cleanup; the finally guarantees the base release.
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -53,9 +53,9 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
 		/// <summary>
 		/// The release chain passes through ContourConstructionObject up to FilerObject.
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

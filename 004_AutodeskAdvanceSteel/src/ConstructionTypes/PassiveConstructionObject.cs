@@ -72,7 +72,7 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
 				if (passiveConstructionObject == null)
 				{
 					ASObjectsAPI.PassiveConstructionObject* ptr;
-					ASObjectsAPI.FilerObject* pFilerObject = (ASObjectsAPI.FilerObject*)((void*)this.m_pFilerObject);
+					ASObjectsAPI.FilerObject* pFilerObject = this.m_pFilerObject;
 					if (pFilerObject != null)
 					{
 						ptr = Module1.fjn((ASObjectsAPI.PassiveConstructionObject*)pFilerObject);
@@ -97,9 +97,9 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
 		/// <summary>
 		/// Cleanup is empty; the finally hands release on to the base chain.
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

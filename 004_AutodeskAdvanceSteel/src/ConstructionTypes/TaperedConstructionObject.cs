@@ -39,7 +39,7 @@ namespace Autodesk.AdvanceSteel.ConstructionTypes
         /// here.
         /// </summary>
         internal unsafe TaperedConstructionObject(ASObjectsAPI.FilerObject* pTrueObject)
-            : base((ASObjectsAPI.FilerObject*)pTrueObject)
+            : base(pTrueObject)
         {
         }
 

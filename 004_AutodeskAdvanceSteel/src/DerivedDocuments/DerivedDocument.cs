@@ -93,7 +93,7 @@ namespace Autodesk.AdvanceSteel.DerivedDocuments
 		/// <summary>
 		/// Does nothing, so Dispose releases no native state for this class.
 		/// </summary>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 		}
 		public void Dispose()

@@ -44,7 +44,7 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
 
         public unsafe void setDocument(ASObjectsAPI.Document* doc)
         {
-            m_pDocument = (ASObjectsAPI.Document*)doc;
+            m_pDocument = doc;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -69,11 +69,11 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
         /// <summary>
         /// Unlocks the current document
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both branches call ReleaseDocument, so the document is unlocked on explicit dispose
             // and on finalizer cleanup alike.
-            if (A_0)
+            if (disposing)
             {
                 //dispose managed resources
                 ReleaseDocument();

@@ -52,9 +52,9 @@ namespace Autodesk.AdvanceSteel.DocumentManagement
         /// <summary>
         /// Same release for both paths; SuppressFinalize in Dispose prevents a second release.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.ReleaseNative();
             }

@@ -53,10 +53,10 @@ namespace Autodesk.AdvanceSteel.Exceptions
 
         //Per .NET guidelines, Dispose() is overloaded and virtual
         //to prevent hiding.
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Nothing to release: DisposeManaged is empty and the false branch is absent.
-            if (A_0)
+            if (disposing)
             {
                 //dispose managed resources
                 DisposeManaged();

@@ -42,9 +42,9 @@ namespace Autodesk.AdvanceSteel.ExternalDb
 			GC.KeepAlive(this);
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.ReleaseNative();
 				return;

@@ -38,7 +38,7 @@ namespace Autodesk.AdvanceSteel.Modelling
         }
 
         protected unsafe BoltPattern(ASObjectsAPI.FilerObject* pTrueObj)
-            : base((ASObjectsAPI.FilerObject*)pTrueObj)
+            : base(pTrueObj)
         {
         }
 
@@ -122,7 +122,7 @@ namespace Autodesk.AdvanceSteel.Modelling
         /// Protected, so only derived patterns such as AnchorPattern construct it.
         /// </summary>
         protected unsafe ScrewBoltPattern(ASObjectsAPI.FilerObject* pTrueObj)
-            : base((ASObjectsAPI.FilerObject*)pTrueObj)
+            : base(pTrueObj)
         {
         }
 
@@ -224,7 +224,7 @@ namespace Autodesk.AdvanceSteel.Modelling
         }
 
         internal unsafe AnchorPattern(ASObjectsAPI.FilerObject* pTrueObj)
-            : base((ASObjectsAPI.FilerObject*)pTrueObj)
+            : base(pTrueObj)
         {
         }
 
@@ -282,7 +282,7 @@ namespace Autodesk.AdvanceSteel.Modelling
         }
 
         internal unsafe BentBeam(ASObjectsAPI.FilerObject* pTrueObj)
-            : base((ASObjectsAPI.FilerObject*)pTrueObj)
+            : base(pTrueObj)
         {
         }
 
@@ -356,7 +356,7 @@ namespace Autodesk.AdvanceSteel.Modelling
         }
 
         internal unsafe PolyBeam(ASObjectsAPI.FilerObject* pTrueObj)
-            : base((ASObjectsAPI.FilerObject*)pTrueObj)
+            : base(pTrueObj)
         {
         }
 

@@ -145,9 +145,9 @@ namespace Autodesk.AdvanceSteel.Modelling
 		/// <summary>
 		/// Both branches release the same way; the flag has no effect.
 		/// </summary>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.ReleaseNative();
 				return;

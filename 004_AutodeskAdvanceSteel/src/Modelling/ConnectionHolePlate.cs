@@ -33,7 +33,7 @@ namespace Autodesk.AdvanceSteel.Modelling
         }
 
         internal unsafe ConnectionHolePlate(ASObjectsAPI.FilerObject* pNative)
-            : base((ASObjectsAPI.FilerObject*)pNative)
+            : base(pNative)
         {
         }
         /// <summary>

@@ -52,9 +52,9 @@ namespace Autodesk.AdvanceSteel.Modelling
             visitor.visit_Connector(this);
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 //dispose managed resources
                 try

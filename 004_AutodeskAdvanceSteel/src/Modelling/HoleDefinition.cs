@@ -383,9 +383,9 @@ namespace Autodesk.AdvanceSteel.Modelling
         /// Same release either way; after Dispose, Native still returns the stored pointer, so it
         /// must not be used.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.ReleaseNative();
             }

@@ -58,11 +58,11 @@ namespace Autodesk.AdvanceSteel.Modelling
         /// <summary>
         /// Adds no cleanup of its own; both branches reach the base Dispose.
         /// </summary>
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (!A_0)
+            if (!disposing)
             {
-                base.Dispose(A_0);
+                base.Dispose(disposing);
             }
             else
             {
@@ -71,7 +71,7 @@ namespace Autodesk.AdvanceSteel.Modelling
                 }
                 finally
                 {
-                    base.Dispose(A_0);
+                    base.Dispose(disposing);
                 }
             }
         }

@@ -50,11 +50,11 @@ namespace Autodesk.AdvanceSteel.Modelling
         /// <summary>
         /// Only forwards to PlateFeat, keeping the dispose chain intact.
         /// </summary>
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (!A_0)
+            if (!disposing)
             {
-                base.Dispose(A_0);
+                base.Dispose(disposing);
             }
             else
             {
@@ -63,7 +63,7 @@ namespace Autodesk.AdvanceSteel.Modelling
                 }
                 finally
                 {
-                    base.Dispose(A_0);
+                    base.Dispose(disposing);
                 }
             }
         }

@@ -36,7 +36,7 @@ namespace Autodesk.AdvanceSteel.Modelling
         }
 
         internal unsafe SpecialPart(ASObjectsAPI.FilerObject* pTrueObj)
-            : base((ASObjectsAPI.FilerObject*)pTrueObj)
+            : base(pTrueObj)
         {
         }
 

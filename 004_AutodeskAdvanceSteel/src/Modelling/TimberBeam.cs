@@ -34,7 +34,7 @@ namespace Autodesk.AdvanceSteel.Modelling
         }
 
         internal unsafe TimberBeam(ASObjectsAPI.FilerObject* pTrueObj)
-            : base((ASObjectsAPI.FilerObject*)pTrueObj)
+            : base(pTrueObj)
         {
         }
 
@@ -100,7 +100,7 @@ namespace Autodesk.AdvanceSteel.Modelling
         }
 
         internal unsafe StraightBeam(ASObjectsAPI.FilerObject* pTrueObj)
-            : base((ASObjectsAPI.FilerObject*)pTrueObj)
+            : base(pTrueObj)
         {
         }
 
@@ -175,7 +175,7 @@ namespace Autodesk.AdvanceSteel.Modelling
         }
 
         internal unsafe UnfoldedStraightBeam(ASObjectsAPI.FilerObject* pTrueObj)
-            : base((ASObjectsAPI.FilerObject*)pTrueObj)
+            : base(pTrueObj)
         {
         }
 
@@ -234,7 +234,7 @@ namespace Autodesk.AdvanceSteel.Modelling
         }
 
         internal unsafe CompoundStraightBeam(ASObjectsAPI.FilerObject* pTrueObj)
-            : base((ASObjectsAPI.FilerObject*)pTrueObj)
+            : base(pTrueObj)
         {
         }
 
@@ -291,7 +291,7 @@ namespace Autodesk.AdvanceSteel.Modelling
         }
 
         internal unsafe ConcreteBeam(ASObjectsAPI.FilerObject* pTrueObj)
-            : base((ASObjectsAPI.FilerObject*)pTrueObj)
+            : base(pTrueObj)
         {
         }
 
@@ -407,7 +407,7 @@ namespace Autodesk.AdvanceSteel.Modelling
         /// class.
         /// </summary>
         protected unsafe BentBeamBase(ASObjectsAPI.FilerObject* pTrueObj)
-            : base((ASObjectsAPI.FilerObject*)pTrueObj)
+            : base(pTrueObj)
         {
         }
 
@@ -465,7 +465,7 @@ namespace Autodesk.AdvanceSteel.Modelling
         }
 
         internal unsafe ConcreteBentBeam(ASObjectsAPI.FilerObject* pTrueObj)
-            : base((ASObjectsAPI.FilerObject*)pTrueObj)
+            : base(pTrueObj)
         {
         }
 

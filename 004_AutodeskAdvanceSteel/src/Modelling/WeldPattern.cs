@@ -267,9 +267,9 @@ namespace Autodesk.AdvanceSteel.Modelling
         /// Managed cleanup runs first, then the base disposal in finally, so the base is reached
         /// even if DisposeManaged throws.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 //dispose managed resources
                 try

@@ -222,9 +222,9 @@ namespace Autodesk.AdvanceSteel.StructuralAnalysis
 		/// <summary>
 		/// Cleanup forwards to ReleaseNative, so both paths release identically.
 		/// </summary>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.Cleanup();
 				return;

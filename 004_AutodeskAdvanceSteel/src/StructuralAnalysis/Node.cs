@@ -459,11 +459,11 @@ namespace Autodesk.AdvanceSteel.StructuralAnalysis
         /// Both branches end in the base Dispose; the empty try with finally keeps the base call
         /// running even if the disposing path is later extended.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (!A_0)
+            if (!disposing)
             {
-                base.Dispose(A_0);
+                base.Dispose(disposing);
             }
             else
             {
@@ -472,7 +472,7 @@ namespace Autodesk.AdvanceSteel.StructuralAnalysis
                 }
                 finally
                 {
-                    base.Dispose(A_0);
+                    base.Dispose(disposing);
                 }
             }
         }

@@ -117,9 +117,9 @@ namespace Autodesk.AdvanceSteel.StructuralAnalysis
         /// <summary>
         /// Same release for both paths; callers must not use Native after Dispose.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.ReleaseNative();
             }

@@ -105,9 +105,9 @@ namespace Autodesk.AdvanceSteel.StructuralAnalysis
         /// Disposing and finalizing take the same path, so native release happens once whichever
         /// runs first, provided SuppressFinalize follows an explicit Dispose.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.ReleaseNative();
             }
